@@ -238,6 +238,7 @@ public class GStaticData
 		try
 		{
 			m_ScenarioManager.load(strFilePath);
+			m_strScenarioFilePath = strFilePath;
 		}
 		catch (Exception)
 		{
@@ -337,6 +338,8 @@ public class GStaticData
 		m_nPlayerSpriteID = 1;
 		m_nItemSpriteID = 8;
 		m_nNeutralSpriteID = 4;
+
+		m_nColumnPerRow = 8;
 
 		m_lstChestSeqIDs = new List<int>();
 		m_lstChestSeqIDs.Add(7);

@@ -17,6 +17,13 @@ public class EnemySetting
 
 public class MapItem
 {
+	// Object types; an objects-matrix cell holds a map ID, and its item's object type picks the sprite.
+	public const int TYPE_PLAYER = 0;
+	public const int TYPE_ENEMY = 1;
+	public const int TYPE_EVENT_BOX = 2;
+	public const int TYPE_NEUTRAL = 3;
+	public const int TYPE_ITEM = 4;
+
 	private int m_nMapID;
 	private int m_nObjectType;
 	private int m_nType;

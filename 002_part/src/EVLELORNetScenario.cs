@@ -1,17 +1,17 @@
 using System.Collections.Generic;
 
-public class EVLELORNetScenarioTalkEmotionInfo
+public class HPLNetScenarioTalkEmotionInfo
 {
     #region Initialize
 
-    public EVLELORNetScenarioTalkEmotionInfo()
+    public HPLNetScenarioTalkEmotionInfo()
     {
         m_nEmotionSpriteID = -1;
         m_nEmotionSequenceID = -1;
         m_nEmotionFaceIndex = 0;
 
-        m_Left = new EVLELORNetStandInfo();
-        m_Right = new EVLELORNetStandInfo();
+        m_Left = new HPLNetStandInfo();
+        m_Right = new HPLNetStandInfo();
 
         m_vecMessages = new List<string>();
     }
@@ -24,7 +24,7 @@ public class EVLELORNetScenarioTalkEmotionInfo
     {
         string strMsg = null;
 
-        strMsg = TalvoNexTool.getJoinedList(m_vecMessages, ",");
+        strMsg = HPLNetLibTool.getJoinedList(m_vecMessages, ",");
 
         return strMsg;
     }
@@ -70,8 +70,8 @@ public class EVLELORNetScenarioTalkEmotionInfo
 
     #region Variables
 
-	public EVLELORNetStandInfo m_Left;
-	public EVLELORNetStandInfo m_Right;
+	public HPLNetStandInfo m_Left;
+	public HPLNetStandInfo m_Right;
 
 	public int m_nEmotionSpriteID;
 	public int m_nEmotionSequenceID;
@@ -82,7 +82,7 @@ public class EVLELORNetScenarioTalkEmotionInfo
     #endregion
 }
 
-public class EVLELORNetScenarioMapInfo
+public class HPLNetScenarioMapInfo
 {
     #region Variables
 
@@ -94,7 +94,7 @@ public class EVLELORNetScenarioMapInfo
 	
 	#region Initialize
 
-    public EVLELORNetScenarioMapInfo()
+    public HPLNetScenarioMapInfo()
 	{
 		m_nSceneID = -1;
 		m_nMapIndex = -1;

@@ -176,7 +176,7 @@ public class HPLNetMatrix
 /// <summary>
 /// Hexa Paper Life - 2 Million Edition のライブラリ
 /// </summary>
-public class SelectData
+public partial class SelectData
 {
     // ------------------------------------------------------------
     // フィールド
@@ -226,6 +226,7 @@ public class SelectData
     public SelectData()
     {
         // 初期化
+        m_arySelectedItems = new List<int>();
         m_SelectedIDMatrix = new HPLNetMatrix(1, 1);
 
         // 非選択状態で開始
@@ -914,6 +915,30 @@ public class HPLNetMotionFrame : IDisposable
     }
     #endregion
 
+}
+
+/// <summary>
+/// Base of the sequences: holds how many times a sequence loops.
+/// </summary>
+public class HPLNetSequence
+{
+    int m_nLoopNumMax;
+
+    //! コンストラクタ
+    public HPLNetSequence()
+    {
+        m_nLoopNumMax = 0;
+    }
+    //! ループ最大数を取得する
+    public int getLoopNumMax()
+    {
+        return (m_nLoopNumMax);
+    }
+    //! ループ最大数を設定する
+    public void setLoopNumMax(int nMax)
+    {
+        m_nLoopNumMax = nMax;
+    }
 }
 
 /// <summary>

@@ -641,6 +641,253 @@ public class HPLNetScenarioItem
 		m_ObjectManager = new HPLNetScenarioObjectManagerInfo();
 		m_Wait = new HPLNetScenarioWaitInfo();
 	}
+
+	/* 種類の一覧(値は編集画面の種類コンボのインデックスと同じ) */
+	public enum EDataType
+	{
+		eTalk,
+		eEmotion,
+		eSelect,
+		eMap,
+		eMusic,
+		eSE,
+		eBG,
+		eBGImage,
+		eAlpha,
+		eImage,
+		eUnlock,
+		eFade,
+		eCreateObject,
+		eScroll,
+		eObjectManager,
+		eWait
+	}
+
+	/**
+	 * @brief 種類のキーワードを取得する
+	 * @return 種類名から先頭のeを除いて大文字にしたもの。例: eBGImage は "BGIMAGE"
+	 * */
+	public static string getKeyword(int nType)
+	{
+		return ((EDataType)nType).ToString().Substring(1).ToUpperInvariant();
+	}
+
+	/**
+	 * @brief 文字列情報を取得する
+	 * @return キーワード、','、種類ごとの情報。例: "MUSIC,3"
+	 * */
+	public override string ToString()
+	{
+		string strInfo = "";
+
+		switch((EDataType)m_nType)
+		{
+		case EDataType.eTalk:
+		case EDataType.eSelect:
+			strInfo = m_TalkEmotion.ToTalkString();
+			break;
+		case EDataType.eEmotion:
+			strInfo = m_TalkEmotion.ToEmotionString();
+			break;
+		case EDataType.eMap:
+			strInfo = m_Map.ToString();
+			break;
+		case EDataType.eMusic:
+			strInfo = m_Music.ToString();
+			break;
+		case EDataType.eSE:
+			strInfo = m_SE.ToString();
+			break;
+		case EDataType.eBG:
+			strInfo = m_BG.ToString();
+			break;
+		case EDataType.eBGImage:
+			strInfo = m_BGImage.ToString();
+			break;
+		case EDataType.eAlpha:
+			strInfo = m_Alpha.ToString();
+			break;
+		case EDataType.eImage:
+			strInfo = m_Image.ToString();
+			break;
+		case EDataType.eUnlock:
+			strInfo = m_Unlock.ToString();
+			break;
+		case EDataType.eFade:
+			strInfo = m_Fade.ToString();
+			break;
+		case EDataType.eCreateObject:
+			strInfo = m_CreateObject.ToString();
+			break;
+		case EDataType.eScroll:
+			strInfo = m_Scroll.ToString();
+			break;
+		case EDataType.eObjectManager:
+			strInfo = m_ObjectManager.ToString();
+			break;
+		case EDataType.eWait:
+			strInfo = m_Wait.ToString();
+			break;
+		}
+
+		return getKeyword(m_nType) + "," + strInfo;
+	}
+
+	/**
+	 * @brief 1行の文字列から設定する(ToStringの逆)
+	 * @param strLine キーワード、','、種類ごとの情報
+	 * 知らないキーワード、足りない列、数値でない列は例外を投げる
+	 * */
+	public void setup(string strLine)
+	{
+		string[] aryTok = strLine.Split(',');
+		int nType = -1;
+		int nIndex = 1;
+
+		for(int i = 0 ; i <= (int)EDataType.eWait ; i++)
+		{
+			if(getKeyword(i).Equals(aryTok[0]))
+			{
+				nType = i;
+			}
+		}
+		if(nType < 0)
+		{
+			throw new Exception(string.Format("Unknown type[{0}]", aryTok[0]));
+		}
+
+		switch((EDataType)nType)
+		{
+		case EDataType.eTalk:
+		case EDataType.eEmotion:
+		case EDataType.eSelect:
+			m_TalkEmotion.m_Left.m_nSpriteID = Convert.ToInt32(aryTok[1]);
+			m_TalkEmotion.m_Left.m_nSequenceID = Convert.ToInt32(aryTok[2]);
+			m_TalkEmotion.m_Right.m_nSpriteID = Convert.ToInt32(aryTok[3]);
+			m_TalkEmotion.m_Right.m_nSequenceID = Convert.ToInt32(aryTok[4]);
+			nIndex = 5;
+			if(nType == (int)EDataType.eEmotion)
+			{
+				m_TalkEmotion.m_nEmotionSpriteID = Convert.ToInt32(aryTok[5]);
+				m_TalkEmotion.m_nEmotionSequenceID = Convert.ToInt32(aryTok[6]);
+				m_TalkEmotion.m_nEmotionFaceIndex = Convert.ToInt32(aryTok[7]);
+				nIndex = 8;
+			}
+			m_TalkEmotion.m_vecMessages = getRestList(aryTok, nIndex);
+			break;
+		case EDataType.eMap:
+			m_Map.m_nSceneID = Convert.ToInt32(aryTok[1]);
+			m_Map.m_nMapIndex = Convert.ToInt32(aryTok[2]);
+			m_Map.m_nPlayerPositionIndex = Convert.ToInt32(aryTok[3]);
+			break;
+		case EDataType.eMusic:
+			m_Music.m_nIndex = Convert.ToInt32(aryTok[1]);
+			break;
+		case EDataType.eSE:
+			m_SE.m_nIndex = Convert.ToInt32(aryTok[1]);
+			m_SE.m_nWaitFrameNum = Convert.ToInt32(aryTok[2]);
+			break;
+		case EDataType.eBG:
+			m_BG.m_nR = Convert.ToInt32(aryTok[1]);
+			m_BG.m_nG = Convert.ToInt32(aryTok[2]);
+			m_BG.m_nB = Convert.ToInt32(aryTok[3]);
+			break;
+		case EDataType.eBGImage:
+			m_BGImage.m_nNormalSequenceID = Convert.ToInt32(aryTok[1]);
+			m_BGImage.m_nMiniSequenceID = Convert.ToInt32(aryTok[2]);
+			break;
+		case EDataType.eAlpha:
+			m_Alpha.m_nDarkAlpha = Convert.ToInt32(aryTok[1]);
+			break;
+		case EDataType.eImage:
+			m_Image.m_nImageSpriteID = Convert.ToInt32(aryTok[1]);
+			m_Image.m_nImageSequenceID = Convert.ToInt32(aryTok[2]);
+			m_Image.m_nImageLeft = Convert.ToInt32(aryTok[3]);
+			m_Image.m_nImageTop = Convert.ToInt32(aryTok[4]);
+			m_Image.m_fImageRate = Convert.ToSingle(aryTok[5]);
+			break;
+		case EDataType.eUnlock:
+			m_Unlock.m_nMapIndex = Convert.ToInt32(aryTok[1]);
+			break;
+		case EDataType.eFade:
+			m_Fade.m_nFadeFrameNum = Convert.ToInt32(aryTok[1]);
+			m_Fade.m_nFadeDirection = Convert.ToInt32(aryTok[2]);
+			m_Fade.m_nR = Convert.ToInt32(aryTok[3]);
+			m_Fade.m_nG = Convert.ToInt32(aryTok[4]);
+			m_Fade.m_nB = Convert.ToInt32(aryTok[5]);
+			break;
+		case EDataType.eCreateObject:
+			m_CreateObject.m_nObjectType = Convert.ToInt32(aryTok[1]);
+			m_CreateObject.m_nType = Convert.ToInt32(aryTok[2]);
+			m_CreateObject.m_nCenterX = Convert.ToInt32(aryTok[3]);
+			m_CreateObject.m_nCenterY = Convert.ToInt32(aryTok[4]);
+			m_CreateObject.m_nVelocityAngleX = Convert.ToInt32(aryTok[5]);
+			m_CreateObject.m_nVelocityAngleY = Convert.ToInt32(aryTok[6]);
+			m_CreateObject.m_nCenterOption = Convert.ToInt32(aryTok[7]);
+			m_CreateObject.m_nCenterOptionParam = Convert.ToInt32(aryTok[8]);
+			m_CreateObject.m_vecOtherParam.Clear();
+			foreach(string strParam in getRestList(aryTok, 9))
+			{
+				m_CreateObject.m_vecOtherParam.Add(Convert.ToInt32(strParam));
+			}
+			break;
+		case EDataType.eScroll:
+			// ToString writes 0 as CONSTANT and any other value as REDUCE, which reads back as 1.
+			if(aryTok[1].Equals("CONSTANT"))
+			{
+				m_Scroll.m_nScrollType = 0;
+			}
+			else if(aryTok[1].Equals("REDUCE"))
+			{
+				m_Scroll.m_nScrollType = 1;
+			}
+			else
+			{
+				throw new Exception(string.Format("Unknown scroll type[{0}]", aryTok[1]));
+			}
+			m_Scroll.m_nWaitFrameNum = Convert.ToInt32(aryTok[2]);
+			m_Scroll.m_nCoordX = Convert.ToInt32(aryTok[3]);
+			m_Scroll.m_nCoordY = Convert.ToInt32(aryTok[4]);
+			break;
+		case EDataType.eObjectManager:
+			// ToString writes no fields for this type, so there is nothing to read.
+			break;
+		case EDataType.eWait:
+			m_Wait.m_nWaitFrameNum = Convert.ToInt32(aryTok[1]);
+			nIndex = 2;
+			for(int i = 0 ; i < m_Wait.m_aryEnableObjectMove.Length ; i++)
+			{
+				m_Wait.m_aryEnableObjectMove[i] = Convert.ToInt32(aryTok[nIndex++]) != 0;
+			}
+			for(int i = 0 ; i < m_Wait.m_aryEnableObjectAI.Length ; i++)
+			{
+				m_Wait.m_aryEnableObjectAI[i] = Convert.ToInt32(aryTok[nIndex++]) != 0;
+			}
+			break;
+		}
+
+		setType(nType);
+	}
+
+	/**
+	 * @brief nStart以降の列を取得する
+	 * @return 列の一覧。ToStringが空の一覧を書いた空の列ひとつだけなら空の一覧
+	 * */
+	static List<string> getRestList(string[] aryTok, int nStart)
+	{
+		List<string> vecRet = new List<string>();
+
+		for(int i = nStart ; i < aryTok.Length ; i++)
+		{
+			vecRet.Add(aryTok[i]);
+		}
+		if(vecRet.Count == 1 && vecRet[0].Equals(""))
+		{
+			vecRet.Clear();
+		}
+
+		return vecRet;
+	}
 }
 
 /**
@@ -812,7 +1059,7 @@ public class HPLNetScenarioManager
 			throw new Exception();
 		}
 		List<string>  vecLines = new List<string>();
-		HPLNetLibTool.loadLinesFromFile(vecLines,strFilePath, HPLNetLibGlobal.DELIM_LINE , false );
+		HPLNetLibTool.loadLinesFromFile(vecLines,strFilePath, Module1.cpEncode , false );
 		
 		// IDごとに格納するためのMap
 		Dictionary<int , HPLNetScenarioSet> mapSets = new Dictionary<int , HPLNetScenarioSet>();
@@ -902,6 +1149,36 @@ public class HPLNetScenarioManager
 		m_mapComments.Clear();
 		m_mapComments = mapComments;
 		
+	}
+	
+	/** 
+	 * @brief ファイルに保存する(loadが読む形)
+	 * @param strFilePath ファイルパス
+	 * IDの小さい順に、コメント行と空行、[ID]、各itemの行を書く
+	 * */
+	public void save(string strFilePath)
+	{
+		List<int> vecIDs = new List<int>(m_mapSets.Keys);
+		vecIDs.Sort();
+
+		using(StreamWriter writer = new StreamWriter(strFilePath, false, System.Text.Encoding.GetEncoding(Module1.cpEncode)))
+		{
+			foreach(int nID in vecIDs)
+			{
+				if(m_mapComments[nID] != null)
+				{
+					foreach(string strComment in m_mapComments[nID])
+					{
+						writer.WriteLine(strComment);
+					}
+				}
+				writer.WriteLine(string.Format("[{0}]", nID));
+				foreach(HPLNetScenarioItem item in m_mapSets[nID].getItems())
+				{
+					writer.WriteLine(item.ToString());
+				}
+			}
+		}
 	}
 	
 	/** 

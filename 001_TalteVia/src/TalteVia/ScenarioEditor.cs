@@ -131,6 +131,73 @@ namespace TalteVia
 
 
         }
+        void buttonScenarioChangeID_Click(object sender, EventArgs e)
+        {
+            int id = getSelectedID();
+            int newID;
+            String msg = null;
+            HPLNetScenarioManager manager = GStaticData.staticData.m_ScenarioManager;
+            if (id < 0)
+            {
+                return;
+            }
+            try
+            {
+                newID = Convert.ToInt32(textBoxID.Text);
+            }
+            catch (Exception e2)
+            {
+                msg = String.Format("Invalid input[{0}]:{1}", textBoxID.Text, e2.Message);
+                MessageBox.Show(msg);
+                return;
+            }
+            // IDs must stay unique in the manager, as getNewID refuses them.
+            if (manager.getSet(newID) != null)
+            {
+                msg = String.Format("ID[{0}] is already registered", newID);
+                MessageBox.Show(msg);
+                return;
+            }
+            HPLNetScenarioSet set = manager.getSet(id);
+            List<String> comments = manager.getComments(id);
+            manager.remove(id);
+            manager.add(newID, set, comments);
+            firstSetup();
+            selectEventByIndex(getListIndexByID(newID));
+        }
+
+        /**
+         * 種類コンボ(初回のみ)とシナリオ一覧を作り直し、アイテム一覧を空にする.
+         */
+        public void firstSetup()
+        {
+            if (comboBox1.Items.Count == 0)
+            {
+                // The combo index is the item type, so the names go in value order.
+                foreach (HPLNetScenarioItem.EDataType type in Enum.GetValues(typeof(HPLNetScenarioItem.EDataType)))
+                {
+                    comboBox1.Items.Add(type.ToString());
+                }
+            }
+            listBoxScenarios.Items.Clear();
+            List<int> ids = new List<int>(GStaticData.staticData.m_ScenarioManager.getSets().Keys);
+            ids.Sort();
+            foreach (int id in ids)
+            {
+                listBoxScenarios.Items.Add(GStaticData.staticData.getScenarioIDString(id,
+                    GStaticData.staticData.getScenarioAbstract(id)));
+            }
+            listBoxItem.Items.Clear();
+        }
+
+        /**
+         * アイテム一覧の行: 種類のキーワードで始まるアイテムの行.
+         */
+        String getItemString(HPLNetScenarioItem item)
+        {
+            return item.ToString();
+        }
+
         void buttonScenarioUp_Click(object sender, EventArgs e)
         {
         }
@@ -338,6 +405,8 @@ namespace TalteVia
             // stored item, not unsaved edits in the fields.
             setupLineText(item);
             this.Refresh();
+            // The form's Refresh does not reach the nested preview on every runtime.
+            pictureBox1.Refresh();
         }
         void setupLineText(HPLNetScenarioItem item)
         {
@@ -650,7 +719,23 @@ namespace TalteVia
         }
         void buttonChange_Click(object sender, EventArgs e)
         {
-
+            if (openFileDialog1.ShowDialog() != DialogResult.OK)
+            {
+                return;
+            }
+            // A file that fails to load throws before the path changes, and the editor stays as it
+            // was.
+            try
+            {
+                GStaticData.staticData.changeScenarioFilePath(openFileDialog1.FileName);
+            }
+            catch (Exception)
+            {
+                return;
+            }
+            saveFileDialog1.FileName = GStaticData.staticData.getScenarioFilePath();
+            setupTitle();
+            firstSetup();
         }
 
         void buttonFromLine_Click(object sender, EventArgs e)
@@ -684,6 +769,8 @@ namespace TalteVia
             set.getItems()[index] = item;
 
             // 表示.
+            // setupField lays the fields out for the combo's type, so the combo follows the item.
+            comboBox1.SelectedIndex = item.getType();
             setupField(item);
         }
 
@@ -709,19 +796,13 @@ namespace TalteVia
 
         HPLNetScenarioSet getSelectedSet()
         {
-            // Returns null unless both a scenario and an item row are selected; callers that add
-            // items therefore do nothing on an empty item list with no selection.
+            // Returns null unless a scenario is selected; callers that need an item row check the
+            // item selection themselves.
             int id;
             int index;
             HPLNetScenarioSet set = null;
             id = getSelectedID();
             if (id < 0)
-            {
-                return null;
-            }
-            // 子リストボックスをまずチェック.
-            index = listBoxItem.SelectedIndex;
-            if (index < 0)
             {
                 return null;
             }
