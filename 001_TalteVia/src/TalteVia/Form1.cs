@@ -17,7 +17,8 @@ namespace TalteVia
 		// Size of one map cell at 100 %.
 		public const int CELL_SIZE = 32;
 
-		private const int LAYER_EVENT_BOX = 2;
+		// The layer after LAYER_TERRAIN and LAYER_OBJECTS: the event boxes.
+		public const int LAYER_EVENT_BOX = 2;
 
 		private MenuStrip menuStrip1;
 		private ToolStripMenuItem fileToolStripMenuItem;

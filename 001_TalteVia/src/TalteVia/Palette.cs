@@ -38,7 +38,7 @@ namespace TalteVia
 		private Button buttonSaveEventBox;
 
 		// The layer each tab edits, by tab index.
-		private static readonly int[] m_aryTabLayers = { Module1.LAYER_TERRAIN, Module1.LAYER_OBJECTS, Module1.LAYER_OBJECTS, 2 };
+		private static readonly int[] m_aryTabLayers = { Module1.LAYER_TERRAIN, Module1.LAYER_OBJECTS, Module1.LAYER_OBJECTS, Form1.LAYER_EVENT_BOX };
 
 		private PictureBox[] m_aryPictureBoxes;
 

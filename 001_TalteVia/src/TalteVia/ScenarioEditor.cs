@@ -799,7 +799,6 @@ namespace TalteVia
             // Returns null unless a scenario is selected; callers that need an item row check the
             // item selection themselves.
             int id;
-            int index;
             HPLNetScenarioSet set = null;
             id = getSelectedID();
             if (id < 0)
