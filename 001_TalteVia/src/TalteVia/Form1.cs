@@ -336,14 +336,11 @@ namespace TalteVia
 					g.DrawLine(Pens.Gray, 0, y * fCell, data.m_Project.m_Size.Width * fCell, y * fCell);
 			}
 
-			// The edited box is drawn in red, the others in blue, each with its scenario ID.
+			// The edited box is drawn in red, the others in blue.
 			foreach (HPLNetEventBox box in data.m_EventBoxManager.getEventBoxes())
 			{
 				using (Pen pen = new Pen(box.m_nEditID == data.getEventBoxEditID() ? Color.Red : Color.Blue, 2))
-				{
 					g.DrawRectangle(pen, box.m_nCoordX * fCell, box.m_nCoordY * fCell, box.m_nCoordWidth * fCell, box.m_nCoordHeight * fCell);
-				}
-				g.DrawString(Convert.ToString(box.m_nScenarioID), Font, Brushes.Blue, box.m_nCoordX * fCell + 2, box.m_nCoordY * fCell + 2);
 			}
 		}
 
@@ -426,10 +423,8 @@ namespace TalteVia
 			this.SuspendLayout();
 
 			this.openToolStripMenuItem.Text = "&Open...";
-			this.openToolStripMenuItem.ShortcutKeys = Keys.Control | Keys.O;
 			this.openToolStripMenuItem.Click += new EventHandler(this.openToolStripMenuItem_Click);
 			this.saveToolStripMenuItem.Text = "&Save";
-			this.saveToolStripMenuItem.ShortcutKeys = Keys.Control | Keys.S;
 			this.saveToolStripMenuItem.Click += new EventHandler(this.saveToolStripMenuItem_Click);
 			this.saveAsToolStripMenuItem.Text = "Save &As...";
 			this.saveAsToolStripMenuItem.Click += new EventHandler(this.saveAsToolStripMenuItem_Click);
