@@ -1,3 +1,4 @@
+using System.IO;
 using System.Windows.Forms;
 using TalteVia;
 using Xunit;
@@ -40,11 +41,14 @@ public class EventBoxTests
 	}
 
 	[Fact]
-	public void dragAddsABoxForThePickedScenarioInEitherDirectionAndSaveWritesIt()
+	public void dragAddsABoxForThePickedScenarioInEitherDirectionAndSaveAfterSaveAsWritesIt()
 	{
 		Form1 form = TestHelper.startEditor();
 		PictureBox map = openEventLayer(form);
 		HPLNetEventBoxManager boxes = GStaticData.staticData.m_EventBoxManager;
+
+		// Saved under another name, the boxes go beside the map's CSVs as stage.txt.
+		form.saveProjectAs(Path.Combine(TestHelper.makeDir(), "level2.prj"));
 
 		// From cell (2,1) left to (0,1), then from (0,0) down to (0,1).
 		TestHelper.mouse(map, "OnMouseDown", 80, 48);
@@ -59,6 +63,7 @@ public class EventBoxTests
 
 		TestHelper.click(TestHelper.find<Button>(GStaticData.staticData.getPalette(), "buttonSaveEventBox"));
 		Assert.Equal("Saved", TestHelper.find<Label>(GStaticData.staticData.getPalette(), "labelEventBoxStatus").Text);
+		Assert.True(File.Exists(Path.Combine(Path.GetDirectoryName(GStaticData.staticData.m_Project.m_strFilePath), "stage.txt")));
 		form.openProject(GStaticData.staticData.m_Project.m_strFilePath);
 
 		Assert.Equal(3, boxes.getEventBoxesNum());

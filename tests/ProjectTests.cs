@@ -44,7 +44,7 @@ public class ProjectTests
 		form.openProject(Path.Combine(strSaveDir, "copy.prj"));
 		Assert.Equal(3, data.m_TerrainMatrix.get(1, 0));
 		Assert.Equal(6, data.m_ObjectsMatrix.get(2, 1));
-		Assert.Equal(Path.Combine(strSaveDir, "copy.txt"), TestHelper.find<Label>(data.getPalette(), "labelEventBoxFile").Text);
+		Assert.Equal(strSaveDir + @"\stage.txt", TestHelper.find<Label>(data.getPalette(), "labelEventBoxFile").Text);
 
 		TestHelper.stopEditor(form);
 	}

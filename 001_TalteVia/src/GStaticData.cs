@@ -217,9 +217,9 @@ public class GStaticData
 	{
 		string strPath = null;
 
-		// The project path must contain a dot. The text before the last dot gets .txt; for
-		// example, stage1.prj becomes stage1.txt.
-		strPath = m_Project.m_strFilePath.Substring(0, m_Project.m_strFilePath.LastIndexOf(".")) + ".txt";
+		// The file that loadProject reads: the terrain file's name with .txt, in the project
+		// file's directory; for example, map01.csv gives map01.txt.
+		strPath = System.IO.Path.GetDirectoryName(m_Project.m_strFilePath) + @"\" + m_Project.m_strTerrainFilePath.Substring(0, m_Project.m_strTerrainFilePath.LastIndexOf(".")) + ".txt";
 
 		return strPath;
 	}
