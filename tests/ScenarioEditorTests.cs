@@ -63,13 +63,14 @@ public class ScenarioEditorTests
 		TestHelper.click(TestHelper.find<Button>(editor, "buttonItemUp"));
 		Assert.Equal(new[] { "[10]", "TALK,1,0,2,0,Hello", "MUSIC,9", "EMOTION,1,0,2,0,1,0,0,Hi" }, new System.Collections.Generic.List<string>(File.ReadAllLines(strPath)).GetRange(1, 4));
 
-		// A typed line replaces the selected item; Save then writes it.
+		// A typed line replaces the selected item; Save then writes it, an empty list of other
+		// params too.
 		items.SelectedIndex = 1;
-		TestHelper.find<TextBox>(editor, "textBoxLine").Text = "SE,1,2";
+		TestHelper.find<TextBox>(editor, "textBoxLine").Text = "CREATEOBJECT,1,2,3,4,5,6,7,8,";
 		TestHelper.click(TestHelper.find<Button>(editor, "buttonFromLine"));
-		Assert.Equal(5, TestHelper.find<ComboBox>(editor, "comboBox1").SelectedIndex);
+		Assert.Equal(12, TestHelper.find<ComboBox>(editor, "comboBox1").SelectedIndex);
 		TestHelper.click(TestHelper.find<Button>(editor, "buttonSave"));
-		Assert.Contains("SE,1,2", File.ReadAllLines(strPath));
+		Assert.Contains("CREATEOBJECT,1,2,3,4,5,6,7,8,", File.ReadAllLines(strPath));
 
 		// A new scenario with no items takes an added one.
 		GStaticData.staticData.m_ScenarioManager.add(5, new HPLNetScenarioSet(), new System.Collections.Generic.List<string> { "" });

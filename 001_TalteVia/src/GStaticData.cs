@@ -219,7 +219,7 @@ public class GStaticData
 
 		// The file that loadProject reads: the terrain file's name with .txt, in the project
 		// file's directory; for example, map01.csv gives map01.txt.
-		strPath = System.IO.Path.GetDirectoryName(m_Project.m_strFilePath) + @"\" + m_Project.m_strTerrainFilePath.Substring(0, m_Project.m_strTerrainFilePath.LastIndexOf(".")) + ".txt";
+		strPath = System.IO.Path.GetDirectoryName(m_Project.m_strFilePath) + @"\" + System.IO.Path.GetFileNameWithoutExtension(m_Project.m_strTerrainFilePath) + ".txt";
 
 		return strPath;
 	}
@@ -540,12 +540,15 @@ public class GStaticData
 
 					file.WriteLine(sbuf.ToString());
 				}
-
-				file.Close();
 			}
 			catch (Exception err)
 			{
 				MessageBox.Show(err.Message, "Error");
+			}
+			finally
+			{
+				if (file != null)
+					file.Close();
 			}
 		}
 	}
@@ -560,6 +563,8 @@ public class GStaticData
 		string strPrefix = null;
 		string strTileMapPath = null;
 		string strObjectsPath = null;
+		HPLNetMatrix terrainMatrix = m_TerrainMatrix;
+		HPLNetMatrix objectsMatrix = m_ObjectsMatrix;
 
 		try
 		{
@@ -592,9 +597,6 @@ public class GStaticData
 			}
 
 			project.m_strFilePath = strFilePath;
-			// m_Project is replaced before the layer files load, so an exception while loading
-			// them leaves the new project paired with the previous matrices.
-			m_Project = project;
 
 			strDir = System.IO.Path.GetDirectoryName(strFilePath);
 
@@ -605,7 +607,7 @@ public class GStaticData
 				project.m_strTerrainFilePath = System.IO.Path.GetFileName(project.m_strTerrainFilePath);
 				strTileMapPath = strDir + @"\" + project.m_strTerrainFilePath;
 
-				m_TerrainMatrix = loadCSV(strTileMapPath);
+				terrainMatrix = loadCSV(strTileMapPath);
 			}
 
 			if (!project.m_strObjectsFilePath.Equals(string.Empty))
@@ -613,12 +615,18 @@ public class GStaticData
 				project.m_strObjectsFilePath = System.IO.Path.GetFileName(project.m_strObjectsFilePath);
 				strObjectsPath = strDir + @"\" + project.m_strObjectsFilePath;
 
-				m_ObjectsMatrix = loadCSV(strObjectsPath);
+				objectsMatrix = loadCSV(strObjectsPath);
 			}
+
+			// The project and its matrices are replaced together once both layer files have
+			// loaded, so a file that fails to load leaves the open project as it was.
+			m_Project = project;
+			m_TerrainMatrix = terrainMatrix;
+			m_ObjectsMatrix = objectsMatrix;
 
 			// The event box file is named after the terrain file, not the project file; for
 			// example, map01.csv gives map01.txt in the same directory.
-			strPrefix = strDir + @"\" + project.m_strTerrainFilePath.Substring(0, project.m_strTerrainFilePath.LastIndexOf("."));
+			strPrefix = strDir + @"\" + System.IO.Path.GetFileNameWithoutExtension(project.m_strTerrainFilePath);
 			strPrefix = strPrefix + ".txt";
 
 			// The reset comes before the optional load, so a missing event box file leaves no
@@ -681,8 +689,6 @@ public class GStaticData
 			((Palette)m_PaletteFormHandle).setupEventBoxFilePath();
 			((Palette)m_PaletteFormHandle).setEventBoxFileStatus((int)PaletteData.PaletteStatus.EVENT_BOX_CHANGE);
 
-			file.Close();
-
 			setCurrentFileName(strFilePath);
 		}
 		catch (Exception exp)
@@ -690,6 +696,11 @@ public class GStaticData
 			exSave = exp;
 
 			MessageBox.Show(exSave.Message, "Error", MessageBoxButtons.OK);
+		}
+		finally
+		{
+			if (file != null)
+				file.Close();
 		}
 	}
 

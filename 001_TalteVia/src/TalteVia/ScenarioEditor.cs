@@ -430,9 +430,8 @@ namespace TalteVia
                 case 1: // Emotion
                 case 2: // select
                     // Convert.ToInt32 throws FormatException on non-numeric text and
-                    // OverflowException outside the Int32 range; an exception partway through
-                    // leaves earlier fields and the type already written to the item, and nothing
-                    // here catches it.
+                    // OverflowException outside the Int32 range; buttonSave_Click then puts the
+                    // item back as it was.
                     item.m_TalkEmotion.m_Left.m_nSpriteID = Convert.ToInt32(textBoxOpt1.Text);
                     item.m_TalkEmotion.m_Left.m_nSequenceID = Convert.ToInt32(textBoxOpt2.Text);
                     item.m_TalkEmotion.m_Right.m_nSpriteID = Convert.ToInt32(textBoxOpt3.Text);
@@ -514,9 +513,8 @@ namespace TalteVia
                     item.m_CreateObject.m_nCenterOption=Convert.ToInt32(textBoxOpt7.Text);
                     item.m_CreateObject.m_nCenterOptionParam=Convert.ToInt32(textBoxOpt8.Text);
                     item.m_CreateObject.m_vecOtherParam.Clear();
-                    // An empty text box yields one empty element, and Convert.ToInt32 on an empty
-                    // string throws, so at least one number is needed for this type.
-                    String [] temp=textBoxOpt9.Text.Split(',');
+                    // An empty text box, as setupField shows an empty list, means no other params.
+                    String [] temp=textBoxOpt9.Text.Length == 0 ? new String[0] : textBoxOpt9.Text.Split(',');
                     for(int i=0;i<temp.Length;i++){
                         item.m_CreateObject.m_vecOtherParam.Add(Convert.ToInt32
                             (temp[i]));
@@ -703,7 +701,18 @@ namespace TalteVia
                 MessageBox.Show("Select item first.");
                 return;
             }
-            setItemToData(item);
+            // A field that is not a number leaves the item as it was.
+            String line = item.ToString();
+            try
+            {
+                setItemToData(item);
+            }
+            catch (Exception)
+            {
+                item.setup(line);
+                MessageBox.Show("Invalid data");
+                return;
+            }
             setupLineText(item);
             saveCommon();
         }
