@@ -1,3 +1,4 @@
+using System.IO;
 using TalteVia;
 using Xunit;
 
@@ -46,5 +47,22 @@ public class SpriteTests
 		Assert.Equal(7, data.m_mapMapItems[5].getParam(0));
 
 		TestHelper.stopEditor(form);
+	}
+
+	[Fact]
+	public void motionSequenceKeepsItsLastFrameAndObject()
+	{
+		string strDir = TestHelper.makeDir();
+		HPLNetMotionManager motions = new HPLNetMotionManager();
+
+		File.WriteAllText(Path.Combine(strDir, "seq.txt"), "Frame\nObject\nSpriteID=3\nFrame\nObject\nSpriteID=4\nObject\nSpriteID=5\n");
+		File.WriteAllText(Path.Combine(strDir, "sprite.txt"), Path.Combine(strDir, "seq.txt"));
+		File.WriteAllText(Path.Combine(strDir, "list.txt"), Path.Combine(strDir, "sprite.txt"));
+		motions.loadSprites(Path.Combine(strDir, "list.txt"));
+
+		HPLNetMotionSequence seq = motions.getSequence(0, 0);
+		Assert.Equal(2, seq.getFrameCount());
+		Assert.Equal(2, seq.getFrame(1).getObjectCount());
+		Assert.Equal(5, seq.getFrame(1).get(1).m_nSequenceID);
 	}
 }

@@ -1249,10 +1249,19 @@ public class HPLNetMotionManager
             }
         }
 
-        // On failure every partly built frame, object and sequence is disposed, and null is
-        // returned instead of the sequence.
+        // On success the last frame and its pending object are added as a frame header would
+        // add them. On failure every partly built frame, object and sequence is disposed, and
+        // null is returned instead of the sequence.
         if (!bIsFailed)
         {
+            if (null != frame)
+            {
+                if (null != objMotion)
+                {
+                    frame.add(objMotion);
+                }
+                seqRet.add(frame);
+            }
             return seqRet;
         }
 
@@ -1495,29 +1504,35 @@ public class HPLNetEventBoxManager
             throw;
         }
 
-        // 行ごとに処理
-        for (int nLineIdx = 0; nLineIdx < m_vecEventBoxes.Count; nLineIdx++)
+        // The file is closed even when a write fails.
+        try
         {
-            boxEvent = getEventBox(nLineIdx);
-
-            // The line layout matches what load parses: x, y, width, height, scenario ID. The edit
-            // ID is not written; load assigns fresh ones.
-            aryTok = new string[5]
+            // 行ごとに処理
+            for (int nLineIdx = 0; nLineIdx < m_vecEventBoxes.Count; nLineIdx++)
             {
-                Convert.ToString( boxEvent.m_nCoordX  ),
-                Convert.ToString( boxEvent.m_nCoordY  ),
-                Convert.ToString( boxEvent.m_nCoordWidth  ),
-                Convert.ToString( boxEvent.m_nCoordHeight  ),
-                Convert.ToString( boxEvent.m_nScenarioID ),
-            };
+                boxEvent = getEventBox(nLineIdx);
 
-            // 結合してファイルに書込
-            strEvent = string.Format("{0},{1},{2},{3},{4}",
-                aryTok[0], aryTok[1], aryTok[2], aryTok[3], aryTok[4]);
-            writer.WriteLine(strEvent);
+                // The line layout matches what load parses: x, y, width, height, scenario ID. The edit
+                // ID is not written; load assigns fresh ones.
+                aryTok = new string[5]
+                {
+                    Convert.ToString( boxEvent.m_nCoordX  ),
+                    Convert.ToString( boxEvent.m_nCoordY  ),
+                    Convert.ToString( boxEvent.m_nCoordWidth  ),
+                    Convert.ToString( boxEvent.m_nCoordHeight  ),
+                    Convert.ToString( boxEvent.m_nScenarioID ),
+                };
+
+                // 結合してファイルに書込
+                strEvent = string.Format("{0},{1},{2},{3},{4}",
+                    aryTok[0], aryTok[1], aryTok[2], aryTok[3], aryTok[4]);
+                writer.WriteLine(strEvent);
+            }
         }
-
-        writer.Close();
+        finally
+        {
+            writer.Close();
+        }
     }
 }
 

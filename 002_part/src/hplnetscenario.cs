@@ -1065,7 +1065,7 @@ public class HPLNetScenarioManager
 		Dictionary<int , HPLNetScenarioSet> mapSets = new Dictionary<int , HPLNetScenarioSet>();
 		Dictionary<int , List<string> > mapComments = new Dictionary<int , List<string> >();
 		int nType=-1;
-		HPLNetScenarioSet set = new HPLNetScenarioSet();
+		HPLNetScenarioSet set = null;
 
 		List<string> setComments = null;
 		List<string> vecComments = new List<string>();
@@ -1080,12 +1080,13 @@ public class HPLNetScenarioManager
 			{
 				int nTmpType = Convert.ToInt32(str.Substring(1,str.LastIndexOf("]")-1));
 				
-				// The first header only records its ID; nothing is stored yet because lines before
-				// it belong to no section. Those earlier lines are still collected and become the
-				// first section's comments.
+				// The first header only records its ID and opens its set; nothing is stored yet
+				// because lines before it belong to no section. Comment and blank lines before it
+				// are still collected and become the first section's comments.
 				if(nType < 0)
 				{
 					nType=nTmpType;
+					set = new HPLNetScenarioSet();
 					// Comments collected before a header belong to the section that header opens,
 					// so they are handed over here and a fresh list starts for the next gap.
 					setComments = vecComments;
@@ -1108,15 +1109,6 @@ public class HPLNetScenarioManager
 				continue;
 			}
 
-			// set is assigned a new object before the loop and on every header, so this branch is
-			// never taken by the shown code.
-			if(set == null)
-			{
-				
-				MessageBox.Show("No id");
-				throw new Exception();
-			}
-
 			// Blank and comment lines are not parsed into items; they are kept in order so they
 			// can be written back above the next section.
 			if(str.Trim().Equals("")
@@ -1127,9 +1119,15 @@ public class HPLNetScenarioManager
 				continue;
 			}
 
-			// Script lines found before any header are parsed and added to a set that is then
-			// thrown away when the first header arrives, because the first header does not store
-			// that set.
+			// set stays null until the first header, so a script line before any header belongs
+			// to no section and fails the load.
+			if(set == null)
+			{
+				
+				MessageBox.Show("No id");
+				throw new Exception();
+			}
+
 			HPLNetScenarioItem hpl = new HPLNetScenarioItem();
 			hpl.setup(str);
 			
