@@ -68,9 +68,7 @@ public class HPLNetMatrix
     {
         // Storage is indexed row first, but this method takes the column first: get(2, 0) reads
         // m_Data[0][2].
-        int nRet = Convert.ToInt32(m_Data[nRow][nColumn]);
-
-        return nRet;
+        return m_Data[nRow][nColumn];
     }
     //! 代入
     public void set(int nColumn, int nRow, int nData)
@@ -82,16 +80,12 @@ public class HPLNetMatrix
     {
         // The column count comes from row 0 only. A matrix with no rows throws here, and other
         // rows' lengths are not checked.
-        int nLen = m_Data[0].Count;
-
-        return nLen;
+        return m_Data[0].Count;
     }
     //! 行数取得
     public int getRowNum()
     {
-        int nLen = m_Data.Count;
-
-        return nLen;
+        return m_Data.Count;
     }
     //! リサイズ
     public void resize(int nNewColumNum, int nNewRowNum)
@@ -465,17 +459,17 @@ public class UndoDataManager
     //! 末尾から取得する
     public UndoData get(bool bIsRemove)
     {
-        UndoData _return = null;
+        UndoData dataRet = null;
 
         // 取得
-        _return = m_vecUndoData.Last.Value;
+        dataRet = m_vecUndoData.Last.Value;
         if (bIsRemove)
         {
             // 最後尾から取得してから、末尾からその要素を削除
             m_vecUndoData.RemoveLast();
         }
 
-        return _return;
+        return dataRet;
     }
 }
 
@@ -499,12 +493,12 @@ public partial class HPLNetLibTool
         string strSplitted = null;
         // The separator passes through an sbyte, so only values 0 to 127 map to the same
         // character.
-        char[] timmerAry = new char[1] { (char)(cSeparator) };
-        arySplit = str.Split(timmerAry);
+        char[] arySeparators = new char[1] { (char)(cSeparator) };
+        arySplit = str.Split(arySeparators);
 
-        foreach (string timmer in arySplit)
+        foreach (string strPiece in arySplit)
         {
-            strSplitted = timmer;
+            strSplitted = strPiece;
 
             // Only zero-length pieces are dropped; a piece made of spaces is kept. Example:
             // "a,,b," split on ',' gives "a" and "b". Results are appended, and aryResult is not
@@ -566,12 +560,12 @@ public partial class HPLNetLibTool
             // Both ',' and '✐' separate fields. Every field goes to Convert.ToInt32, so an empty
             // field or empty line throws FormatException. Lines may differ in field count, which
             // gives rows of different lengths.
-            char[] timmerAry = new char[2] {',', '✐'};
+            char[] arySeparators = new char[2] {',', '✐'};
 
-            string[] timmerStrAry = aryLines[i].Split(timmerAry);
-            for (int j = 0; j < timmerStrAry.Length; j++)
+            string[] aryFields = aryLines[i].Split(arySeparators);
+            for (int j = 0; j < aryFields.Length; j++)
             {
-                aryLine.Add(Convert.ToInt32(timmerStrAry[j]));
+                aryLine.Add(Convert.ToInt32(aryFields[j]));
             }
             aryMat.Add(aryLine);
         }
@@ -717,7 +711,7 @@ public class HPLNetListBoxTool
     public static void moveItem(ListBox listBox, int nIndex, int nDelta)
     {
         int nNewIndex;
-        string strTimmer = null;
+        string strItem = null;
 
         // nIndex + nDelta may equal the count, which moves the item to the end.
         if (nIndex < 0
@@ -729,7 +723,7 @@ public class HPLNetListBoxTool
         }
 
         // Items must be strings, or this cast throws InvalidCastException.
-        strTimmer = (string)listBox.Items[nIndex];
+        strItem = (string)listBox.Items[nIndex];
         deleteItem(listBox, nIndex);
 
         // nIndex + nDelta names a slot in the list as it was before removal; after removing the
@@ -741,7 +735,7 @@ public class HPLNetListBoxTool
             nNewIndex--; //移動情報が削除するものと挿入するもので干渉してなくなるため
         }
 
-        insertItem(listBox, nNewIndex, strTimmer);
+        insertItem(listBox, nNewIndex, strItem);
     }
 }
 
@@ -1108,7 +1102,7 @@ public class HPLNetMotionManager
     // メソッド
     // ------------------------------------------------------------
     //! スプライトを読込む
-    unsafe HPLNetMotionSprite loadSprite(string filePath)
+    HPLNetMotionSprite loadSprite(string filePath)
     {
         List<string> aryLines = null;
         HPLNetMotionSprite spriteRet = null;
@@ -1130,7 +1124,7 @@ public class HPLNetMotionManager
         return spriteRet;
     }
     //! Sequenceを読込む
-    unsafe HPLNetMotionSequence loadSequence(string filePath)
+    HPLNetMotionSequence loadSequence(string filePath)
     {
         List<string> aryLines = null;
         HPLNetMotionSequence seqRet = null;
@@ -1270,15 +1264,15 @@ public class HPLNetMotionManager
         // 作成途中のメモリは開放する
         if (null != objMotion)
         {
-            ((IDisposable)(objMotion)).Dispose();
+            objMotion.Dispose();
         }
         if (null != frame)
         {
-            ((IDisposable)(frame)).Dispose();
+            frame.Dispose();
         }
         if (null != seqRet)
         {
-            ((IDisposable)(seqRet)).Dispose();
+            seqRet.Dispose();
         }
 
         return null;
@@ -1289,7 +1283,7 @@ public class HPLNetMotionManager
         m_arySprites = new List<HPLNetMotionSprite>();
     }
     //! スプライトを読み込む
-    public unsafe void loadSprites(string filePath)
+    public void loadSprites(string filePath)
     {
         // Existing sprites are dropped before reading, so an exception during loading leaves only
         // the sprites read so far.
@@ -1426,7 +1420,7 @@ public class HPLNetEventBoxManager
         HPLNetEventBox.reset();
     }
     //! ファイルから読込
-    public unsafe void load(string strFilePath)
+    public void load(string strFilePath)
     {
         HPLNetEventBox boxEvent;
         string[] aryTok;
@@ -1480,7 +1474,7 @@ public class HPLNetEventBoxManager
         }
     }
     //! ファイルに保存
-    public unsafe void save(string strFilePath)
+    public void save(string strFilePath)
     {
         HPLNetEventBox boxEvent;
         string[] aryTok;

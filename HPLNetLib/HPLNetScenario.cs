@@ -79,11 +79,11 @@ public class HPLNetScenarioSEInfo
  * */
 public class HPLNetScenarioBGInfo
 {
-	/* rгђ */
+	/* R値 */
 	public int m_nR;
-	/* gгђ */
+	/* G値 */
 	public int m_nG;
-	/* bгђ */
+	/* B値 */
 	public int m_nB;
 	
 	/**
@@ -263,11 +263,11 @@ public class HPLNetScenarioFadeInfo
 	public int m_nFadeFrameNum;
 	/* フェードの方向 */
 	public int m_nFadeDirection;
-	/* rгђ */
+	/* R値 */
 	public int m_nR;
-	/* gгђ */
+	/* G値 */
 	public int m_nG;
-	/* bгђ */
+	/* B値 */
 	public int m_nB;
 	
 	/**
@@ -431,10 +431,10 @@ public class HPLNetScenarioScrollInfo
 }
 
 /**
- * @class HPLNetScenarioObjectManagerObejct
+ * @class HPLNetScenarioObjectManagerObject
  * @brief シナリオオブジェクトマネージャーオブジェクトの情報を保持するクラス
  * */
-public class HPLNetScenarioObjectManagerObejct
+public class HPLNetScenarioObjectManagerObject
 {
 	/* オブジェクトの種類 */
 	public int m_nObjectType;	
@@ -458,7 +458,7 @@ public class HPLNetScenarioObjectManagerObejct
 	/**
 	 * @brief コンストラクタ
 	 * */
-	public HPLNetScenarioObjectManagerObejct()
+	public HPLNetScenarioObjectManagerObject()
 	{
 		m_nObjectType = 0;
 		m_nType = 0;
@@ -480,7 +480,7 @@ public class HPLNetScenarioObjectManagerInfo
 	/* シーン終了までの待機フレーム数 */
 	public int m_nWaitFrameNum;
 	/* オブジェクトマネージャーコマンドオブジェクト*/
-	public HPLNetScenarioObjectManagerObejct m_Object;
+	public HPLNetScenarioObjectManagerObject m_Object;
 	/**
 	 * @brief コンストラクタ
 	 * */
@@ -488,7 +488,7 @@ public class HPLNetScenarioObjectManagerInfo
 	{
 		m_nObjectManagerType = 0;
 		m_nWaitFrameNum = 0;
-		m_Object = new HPLNetScenarioObjectManagerObejct();
+		m_Object = new HPLNetScenarioObjectManagerObject();
 	}
 	
 	/**
@@ -567,9 +567,7 @@ public class HPLNetScenarioItem
 	 * */
 	public int getType()
 	{
-		int nRet = m_nType;
-		
-		return nRet;
+		return m_nType;
 	}
 	
 	/* 種類 */
@@ -916,8 +914,7 @@ public class HPLNetScenarioSet
 	public HPLNetScenarioItem getItem(int nIndex)
 	{
 		// An out-of-range index throws ArgumentOutOfRangeException.
-		HPLNetScenarioItem hpl = m_vecItems[nIndex];
-		return hpl;
+		return m_vecItems[nIndex];
 	}
 	
 	/** 
@@ -927,8 +924,7 @@ public class HPLNetScenarioSet
 	public List<HPLNetScenarioItem> getItems()
 	{
 		// The live list is returned, not a copy, so callers can add or remove items directly.
-		List<HPLNetScenarioItem> vec = m_vecItems;
-		return vec;
+		return m_vecItems;
 	}
 	
 	/**
@@ -996,8 +992,7 @@ public class HPLNetScenarioManager
 	public Dictionary<int , HPLNetScenarioSet> getSets()
 	{
 		// The live dictionary is returned, not a copy, so callers' changes affect this manager.
-		Dictionary<int , HPLNetScenarioSet> map = this.m_mapSets;
-		return map;
+		return m_mapSets;
 	}
 	
 	/** 
@@ -1013,9 +1008,7 @@ public class HPLNetScenarioManager
 			return null;
 		}
 
-		HPLNetScenarioSet p = m_mapSets[nID];
-
-		return p;
+		return m_mapSets[nID];
 	}
 	
 	/** 
@@ -1032,9 +1025,7 @@ public class HPLNetScenarioManager
 			return null;
 		}
 
-		List<string> p = m_mapComments[nID];
-
-		return p;
+		return m_mapComments[nID];
 	}
 	
 	
@@ -1064,7 +1055,7 @@ public class HPLNetScenarioManager
 		// IDごとに格納するためのMap
 		Dictionary<int , HPLNetScenarioSet> mapSets = new Dictionary<int , HPLNetScenarioSet>();
 		Dictionary<int , List<string> > mapComments = new Dictionary<int , List<string> >();
-		int nType=-1;
+		int nID=-1;
 		HPLNetScenarioSet set = null;
 
 		List<string> setComments = null;
@@ -1078,14 +1069,14 @@ public class HPLNetScenarioManager
 			// Substring throw. Example: "[12]" gives 12.
 			if(str.StartsWith("["))
 			{
-				int nTmpType = Convert.ToInt32(str.Substring(1,str.LastIndexOf("]")-1));
+				int nNewID = Convert.ToInt32(str.Substring(1,str.LastIndexOf("]")-1));
 				
 				// The first header only records its ID and opens its set; nothing is stored yet
 				// because lines before it belong to no section. Comment and blank lines before it
 				// are still collected and become the first section's comments.
-				if(nType < 0)
+				if(nID < 0)
 				{
-					nType=nTmpType;
+					nID=nNewID;
 					set = new HPLNetScenarioSet();
 					// Comments collected before a header belong to the section that header opens,
 					// so they are handed over here and a fresh list starts for the next gap.
@@ -1097,13 +1088,13 @@ public class HPLNetScenarioManager
 				// Reaching a new header closes the previous section. A repeated section ID makes
 				// Dictionary.Add throw, which aborts the whole load before the manager's maps are
 				// replaced.
-				mapSets.Add(nType , set);
-				mapComments.Add(nType , setComments);
+				mapSets.Add(nID , set);
+				mapComments.Add(nID , setComments);
 				// The comments gathered since the previous header, including any at the end of the
 				// previous section's body, are attached to the section being opened, not the one
 				// being closed.
 				setComments=vecComments;
-				nType=nTmpType;
+				nID=nNewID;
 				set = new HPLNetScenarioSet();
 				vecComments = new List<string>();
 				continue;
@@ -1128,16 +1119,16 @@ public class HPLNetScenarioManager
 				throw new Exception();
 			}
 
-			HPLNetScenarioItem hpl = new HPLNetScenarioItem();
-			hpl.setup(str);
+			HPLNetScenarioItem item = new HPLNetScenarioItem();
+			item.setup(str);
 			
-			set.add(hpl);
+			set.add(item);
 		}
 		// 最後
-		if(nType >= 0)
+		if(nID >= 0)
 		{
-			mapSets.Add(nType , set);
-			mapComments.Add(nType , setComments);
+			mapSets.Add(nID , set);
+			mapComments.Add(nID , setComments);
 		}
 
 		// 成功したら格納する
