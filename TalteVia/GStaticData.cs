@@ -443,18 +443,18 @@ public class GStaticData
 
 		switch (nLayerType)
 		{
-		case 0:
+		case Module1.LAYER_TERRAIN:
 			if (nTabIndex != 0)
 				palette.setTabIndex(0);
 			break;
 
-		case 1:
+		case Module1.LAYER_OBJECTS:
 			// Layer 1 accepts either tab 1 or tab 2, so an open tab 2 is not switched away.
 			if (nTabIndex != 1 && nTabIndex != 2)
 				palette.setTabIndex(1);
 			break;
 
-		case 2:
+		case Form1.LAYER_EVENT_BOX:
 			if (nTabIndex != 3)
 				palette.setTabIndex(3);
 			break;
@@ -560,7 +560,7 @@ public class GStaticData
 		List<string> lstLines;
 		int nLineIndex = 0;
 		string strDir = null;
-		string strPrefix = null;
+		string strEventBoxPath = null;
 		string strTileMapPath = null;
 		string strObjectsPath = null;
 		HPLNetMatrix terrainMatrix = m_TerrainMatrix;
@@ -626,15 +626,14 @@ public class GStaticData
 
 			// The event box file is named after the terrain file, not the project file; for
 			// example, map01.csv gives map01.txt in the same directory.
-			strPrefix = strDir + @"\" + System.IO.Path.GetFileNameWithoutExtension(project.m_strTerrainFilePath);
-			strPrefix = strPrefix + ".txt";
+			strEventBoxPath = strDir + @"\" + System.IO.Path.GetFileNameWithoutExtension(project.m_strTerrainFilePath) + ".txt";
 
 			// The reset comes before the optional load, so a missing event box file leaves no
 			// boxes from the previous project.
 			m_EventBoxManager.reset();
 
-			if (System.IO.File.Exists(strPrefix))
-				m_EventBoxManager.load(strPrefix);
+			if (System.IO.File.Exists(strEventBoxPath))
+				m_EventBoxManager.load(strEventBoxPath);
 
 			setCurrentFileName(strFilePath);
 		}
@@ -648,7 +647,6 @@ public class GStaticData
 	{
 		System.IO.StreamWriter file = null;
 		string strPathPrefix = null;
-		Exception exSave = null;
 		string strObjectsPath = null;
 		string strTileMapPath = null;
 
@@ -693,9 +691,7 @@ public class GStaticData
 		}
 		catch (Exception exp)
 		{
-			exSave = exp;
-
-			MessageBox.Show(exSave.Message, "Error", MessageBoxButtons.OK);
+			MessageBox.Show(exp.Message, "Error", MessageBoxButtons.OK);
 		}
 		finally
 		{
@@ -720,11 +716,11 @@ public class GStaticData
 
 			switch (mapItem.getObjectType())
 			{
-			case (int)MapItem.TYPE_PLAYER:
+			case MapItem.TYPE_PLAYER:
 				nTmpSpriteID = getPlayerSpriteID();
 				break;
 
-			case (int)MapItem.TYPE_ENEMY:
+			case MapItem.TYPE_ENEMY:
 				// An enemy's item type indexes m_aryEnemySettings. The image comes from the
 				// enemy's sprite type, and the ref values are not set.
 				enemySetting = staticData.m_aryEnemySettings[mapItem.getType()];
@@ -732,14 +728,14 @@ public class GStaticData
 
 				return imgOut;
 
-			case (int)MapItem.TYPE_EVENT_BOX:
+			case MapItem.TYPE_EVENT_BOX:
 				break;
 
-			case (int)MapItem.TYPE_NEUTRAL:
+			case MapItem.TYPE_NEUTRAL:
 				nTmpSpriteID = getNeutralSpriteID();
 				break;
 
-			case (int)MapItem.TYPE_ITEM:
+			case MapItem.TYPE_ITEM:
 				nTmpSpriteID = getItemSpriteID();
 				break;
 			}
@@ -765,11 +761,11 @@ public class GStaticData
 
 		switch (getLayer())
 		{
-		case (int)Module1.LAYER_TERRAIN:
+		case Module1.LAYER_TERRAIN:
 			matrix = m_TerrainMatrix;
 			break;
 
-		case (int)Module1.LAYER_OBJECTS:
+		case Module1.LAYER_OBJECTS:
 			matrix = m_ObjectsMatrix;
 			break;
 
@@ -796,8 +792,7 @@ public class GStaticData
 
 		// The text must start with '['; for example, "[12]:Boss" gives ] at 3 and a length of 2,
 		// so the result is 12.
-		int nValue = Convert.ToInt32(str.Substring(1, str.IndexOf("]") - str.IndexOf("[") - 1));
-		nRet = nValue;
+		nRet = Convert.ToInt32(str.Substring(1, str.IndexOf("]") - str.IndexOf("[") - 1));
 
 		return nRet;
 	}
@@ -806,8 +801,7 @@ public class GStaticData
 	{
 		int nRet;
 
-		int nValue = ((ScenarioEditor)m_ScenarioEditor).getIDFromListIndex(nIndex);
-		nRet = nValue;
+		nRet = ((ScenarioEditor)m_ScenarioEditor).getIDFromListIndex(nIndex);
 
 		return nRet;
 	}
@@ -817,8 +811,6 @@ public class GStaticData
 		List<string> lstComments = null;
 		string str;
 
-		string strOut = null;
-
 		lstComments = m_ScenarioManager.getComments(nScenarioID);
 
 		// The last comment stands for the scenario; a scenario with no comments gives an empty
@@ -826,11 +818,7 @@ public class GStaticData
 		if (lstComments.Count > 0)
 			str = lstComments[lstComments.Count - 1];
 		else
-		{
-			strOut = "";
-
-			str = strOut;
-		}
+			str = "";
 
 		return str;
 	}

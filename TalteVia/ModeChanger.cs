@@ -113,7 +113,7 @@ namespace TalteVia
             this.buttonZoomResetMain.TabIndex = 4;
             this.buttonZoomResetMain.Text = "Reset";
             this.buttonZoomResetMain.UseVisualStyleBackColor = true;
-            this.buttonZoomResetMain.Click += new System.EventHandler(this.button3_Click);
+            this.buttonZoomResetMain.Click += new System.EventHandler(this.buttonZoomResetMain_Click);
             // 
             // buttonZoomOutMain
             // 
@@ -123,7 +123,7 @@ namespace TalteVia
             this.buttonZoomOutMain.TabIndex = 3;
             this.buttonZoomOutMain.Text = "-";
             this.buttonZoomOutMain.UseVisualStyleBackColor = true;
-            this.buttonZoomOutMain.Click += new System.EventHandler(this.button2_Click);
+            this.buttonZoomOutMain.Click += new System.EventHandler(this.buttonZoomOutMain_Click);
             // 
             // textBoxZoomMain
             // 
@@ -141,7 +141,7 @@ namespace TalteVia
             this.buttonZoomInMain.TabIndex = 1;
             this.buttonZoomInMain.Text = "+";
             this.buttonZoomInMain.UseVisualStyleBackColor = true;
-            this.buttonZoomInMain.Click += new System.EventHandler(this.button1_Click);
+            this.buttonZoomInMain.Click += new System.EventHandler(this.buttonZoomInMain_Click);
             // 
             // checkBoxShowGridPalette
             // 
@@ -240,21 +240,21 @@ namespace TalteVia
         /// value. The Main buttons touch only the main view and the Palette buttons only the
         /// palette.
         /// </summary>
-        private void button1_Click(object sender, EventArgs e)
+        private void buttonZoomInMain_Click(object sender, EventArgs e)
         {
             GStaticData.staticData.zoomIn();
             GStaticData.staticData.refreshForm();
             this.updateZoomTextBoxMain();
         }
 
-        private void button2_Click(object sender, EventArgs e)
+        private void buttonZoomOutMain_Click(object sender, EventArgs e)
         {
             GStaticData.staticData.zoomOut();
             GStaticData.staticData.refreshForm();
             this.updateZoomTextBoxMain();
         }
 
-        private void button3_Click(object sender, EventArgs e)
+        private void buttonZoomResetMain_Click(object sender, EventArgs e)
         {
             GStaticData.staticData.zoomReset();
             GStaticData.staticData.refreshForm();

@@ -54,14 +54,12 @@ public class MapItem
 	/// </summary>
 	public int getParam(int nIndex)
 	{
-		int nParams = m_aryParams[nIndex];
-		return nParams;
+		return m_aryParams[nIndex];
 	}
 
 	public int getMapID()
 	{
-		int nMapId = m_nMapID;
-		return nMapId;
+		return m_nMapID;
 	}
 
 	public void setMapID(int nID)
@@ -72,8 +70,7 @@ public class MapItem
 
 	public int getObjectType()
 	{
-		int nObjectType = m_nObjectType;
-		return nObjectType;
+		return m_nObjectType;
 	}
 
 	public void setObjectType(int nType)
@@ -83,8 +80,7 @@ public class MapItem
 
 	public int getType()
 	{
-		int nType = m_nType;
-		return nType;
+		return m_nType;
 	}
 
 	public void setType(int nType)
@@ -102,8 +98,7 @@ public class EviProject
 	public int m_nPlayerStartIndex;
 	public EviProject()
 	{
-		Size Size = new Size(1, 1);
-		m_Size = Size;
+		m_Size = new Size(1, 1);
 		m_strFilePath = "";
 		m_strTerrainFilePath = "";
 		m_strObjectsFilePath = "";

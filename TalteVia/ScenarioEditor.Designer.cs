@@ -572,7 +572,7 @@ namespace TalteVia {
             this.textBoxOpt3.Name = "textBoxOpt3";
             this.textBoxOpt3.Size = new System.Drawing.Size(100, 19);
             this.textBoxOpt3.TabIndex = 5;
-            this.textBoxOpt3.TextChanged += new System.EventHandler(this.textBoxStandRightSprite_TextChanged);
+            this.textBoxOpt3.TextChanged += new System.EventHandler(this.textBoxOpt3_TextChanged);
             // 
             // labelOpt2
             // 

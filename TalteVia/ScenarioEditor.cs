@@ -57,7 +57,6 @@ namespace TalteVia
             int id;
             String res;
             HPLNetScenarioSet set = null;
-            Exception e = null;
             String msg = null;
             dialog = new InputDialog();
             dialog.setLabel("追加するID");
@@ -76,8 +75,7 @@ namespace TalteVia
             }
             catch (Exception e2)
             {
-                e = e2;
-                msg = String.Format("Invalid input[{0}]:{1}", dialog.getResult(), e.Message);
+                msg = String.Format("Invalid input[{0}]:{1}", dialog.getResult(), e2.Message);
                 MessageBox.Show(msg);
                 return -2;
             }
@@ -98,15 +96,15 @@ namespace TalteVia
         void buttonScenarioInsert_Click(object sender, EventArgs e)
         {
             HPLNetScenarioSet set=null;
-            List<String> l= null;
+            List<String> comments = null;
             int id = getNewID();
             if (id < 0) return;
             set= new HPLNetScenarioSet();
-            l = new List<string>();
+            comments = new List<string>();
             // A new scenario is registered with a single empty string in this list, then the
             // scenario list is rebuilt.
-            l.Add("");
-            GStaticData.staticData.m_ScenarioManager.add(id, set, l);
+            comments.Add("");
+            GStaticData.staticData.m_ScenarioManager.add(id, set, comments);
             firstSetup();
         }
         void buttonScenarioDelete_Click(object sender, EventArgs e)
@@ -125,7 +123,6 @@ namespace TalteVia
             // written here.
             GStaticData.staticData.m_ScenarioManager.remove(id);
 
-            HPLNetListBoxTool tool = new HPLNetListBoxTool();
             HPLNetListBoxTool.deleteItem(listBoxScenarios, listBoxScenarios.SelectedIndex);
 
 
@@ -208,22 +205,18 @@ namespace TalteVia
 
         void setupField(HPLNetScenarioItem item)
         {
-            TextBox[] texts=null;
-            Label[] labels=null;
-            Label[] tmpLabels = {
+            Label[] labels = {
                         labelOpt1, labelOpt2, labelOpt3, labelOpt4, labelOpt5,
                         labelOpt6, labelOpt7, labelOpt8, labelOpt9 };
-            labels = tmpLabels;
             int labelNum = 9;
-            TextBox[] tmpText = {textBoxOpt1, textBoxOpt2, textBoxOpt3, textBoxOpt4, textBoxOpt5,
+            TextBox[] texts = {textBoxOpt1, textBoxOpt2, textBoxOpt3, textBoxOpt4, textBoxOpt5,
                         textBoxOpt6, textBoxOpt7, textBoxOpt8, textBoxOpt9};
-            texts = tmpText;
             int i;
             switch (comboBox1.SelectedIndex)
             {
-                case 0: // text
-                case 1: // Emotion
-                case 2: // Select
+                case (int)HPLNetScenarioItem.EDataType.eTalk:
+                case (int)HPLNetScenarioItem.EDataType.eEmotion:
+                case (int)HPLNetScenarioItem.EDataType.eSelect:
                     groupBoxText.Text = "Talk/Emotion/Select";
                     labelOpt1.Text = "Left Sprite ID";
                     textBoxOpt1.Text = Convert.ToString(item.m_TalkEmotion.m_Left.m_nSpriteID);
@@ -266,7 +259,7 @@ namespace TalteVia
                         textBoxMessages.Text = textBoxMessages.Text +item.m_TalkEmotion.m_vecMessages[i];
                     }
                     break;
-                case 3: // map
+                case (int)HPLNetScenarioItem.EDataType.eMap:
                     groupBoxText.Text = "Map";
                     labelOpt1.Text = "Scene ID";
                     textBoxOpt1.Text = Convert.ToString(item.m_Map.m_nSceneID);
@@ -281,13 +274,13 @@ namespace TalteVia
                     labelNum = 3;
                     break;
 
-                case 4: // Music
+                case (int)HPLNetScenarioItem.EDataType.eMusic:
                     groupBoxText.Text = "Music";
                     labels[0].Text = "Index";
                     texts[0].Text = Convert.ToString(item.m_Music.m_nIndex);
                     labelNum = 1;
                     break;
-                case 5: // SE
+                case (int)HPLNetScenarioItem.EDataType.eSE:
                     groupBoxText.Text = "SE";
                     labels[0].Text = "Index";
                     texts[0].Text = Convert.ToString(item.m_SE.m_nIndex);
@@ -296,7 +289,7 @@ namespace TalteVia
 
                     labelNum = 2;
                     break;
-                case 6: // BG
+                case (int)HPLNetScenarioItem.EDataType.eBG:
                     groupBoxText.Text = "BG";
                     labels[0].Text = "R";
                     texts[0].Text = Convert.ToString(item.m_BG.m_nR);
@@ -306,7 +299,7 @@ namespace TalteVia
                     texts[2].Text = Convert.ToString(item.m_BG.m_nB);
                     labelNum = 3;
                     break;
-                case 7: // BG Image
+                case (int)HPLNetScenarioItem.EDataType.eBGImage:
                     groupBoxText.Text = "BG Image";
                     labels[0].Text = "Normal seq ID";
                     texts[0].Text = Convert.ToString(item.m_BGImage.m_nNormalSequenceID);
@@ -314,13 +307,13 @@ namespace TalteVia
                     texts[1].Text = Convert.ToString(item.m_BGImage.m_nMiniSequenceID);
                     labelNum = 2;
                     break;
-                case 8:
+                case (int)HPLNetScenarioItem.EDataType.eAlpha:
                     groupBoxText.Text = "Dark alpha";
                     labels[0].Text = "Dark alpha";
                     texts[0].Text = Convert.ToString(item.m_Alpha.m_nDarkAlpha);
                     labelNum = 1;
                     break;
-                case 9:
+                case (int)HPLNetScenarioItem.EDataType.eImage:
                     groupBoxText.Text = "Image";
                     labels[0].Text = "Sprite ID";
                     texts[0].Text = Convert.ToString(item.m_Image.m_nImageSpriteID);
@@ -335,13 +328,13 @@ namespace TalteVia
 
                     labelNum = 5;
                     break;
-                case 10:
+                case (int)HPLNetScenarioItem.EDataType.eUnlock:
                     groupBoxText.Text = "Unlock";
                     labels[0].Text = "Map index";
                     texts[0].Text = Convert.ToString(item.m_Unlock.m_nMapIndex);
                     labelNum = 1;
                     break;
-                case 11:
+                case (int)HPLNetScenarioItem.EDataType.eFade:
                     groupBoxText.Text = "Fade";
                     labels[0].Text = "Fade frame num";
                     texts[0].Text = Convert.ToString(item.m_Fade.m_nFadeFrameNum);
@@ -356,7 +349,7 @@ namespace TalteVia
                     labelNum = 5;
                     break;
 
-                case 12:
+                case (int)HPLNetScenarioItem.EDataType.eCreateObject:
                     groupBoxText.Text = "Create";
                     labels[0].Text = "Object type";
                     texts[0].Text = Convert.ToString(item.m_CreateObject.m_nObjectType);
@@ -426,9 +419,9 @@ namespace TalteVia
             item.setType(type);
             switch (type)
             {
-                case 0: // text
-                case 1: // Emotion
-                case 2: // select
+                case (int)HPLNetScenarioItem.EDataType.eTalk:
+                case (int)HPLNetScenarioItem.EDataType.eEmotion:
+                case (int)HPLNetScenarioItem.EDataType.eSelect:
                     // Convert.ToInt32 throws FormatException on non-numeric text and
                     // OverflowException outside the Int32 range; buttonSave_Click then puts the
                     // item back as it was.
@@ -455,36 +448,36 @@ namespace TalteVia
                     }
                     break;
 
-                case 3:
+                case (int)HPLNetScenarioItem.EDataType.eMap:
                     item.m_Map.m_nSceneID = Convert.ToInt32(textBoxOpt1.Text);
                     item.m_Map.m_nMapIndex = Convert.ToInt32(textBoxOpt2.Text);
                     item.m_Map.m_nPlayerPositionIndex = Convert.ToInt32(textBoxOpt3.Text);
                     break;
 
-                case 4:
+                case (int)HPLNetScenarioItem.EDataType.eMusic:
                     item.m_Music.m_nIndex = Convert.ToInt32(textBoxOpt1.Text);
                     break;
 
-                case 5:
+                case (int)HPLNetScenarioItem.EDataType.eSE:
                     item.m_SE.m_nIndex=Convert.ToInt32(textBoxOpt1.Text);
                     item.m_SE.m_nWaitFrameNum=Convert.ToInt32(textBoxOpt2.Text);
                     break;
 
-                case 6:
+                case (int)HPLNetScenarioItem.EDataType.eBG:
                     item.m_BG.m_nR=Convert.ToInt32(textBoxOpt1.Text);
                     item.m_BG.m_nG=Convert.ToInt32(textBoxOpt2.Text);
                     item.m_BG.m_nB=Convert.ToInt32(textBoxOpt3.Text);
                     break;
-                case 7:
+                case (int)HPLNetScenarioItem.EDataType.eBGImage:
                     item.m_BGImage.m_nNormalSequenceID=Convert.ToInt32(textBoxOpt1.Text);
                     item.m_BGImage.m_nMiniSequenceID=Convert.ToInt32(textBoxOpt2.Text);
                     break;
                     
-                case 8:
+                case (int)HPLNetScenarioItem.EDataType.eAlpha:
                     item.m_Alpha.m_nDarkAlpha = Convert.ToInt32(textBoxOpt1.Text);
                     break;
 
-                case 9:
+                case (int)HPLNetScenarioItem.EDataType.eImage:
                     item.m_Image.m_nImageSpriteID = Convert.ToInt32(textBoxOpt1.Text);
                     item.m_Image.m_nImageSequenceID=Convert.ToInt32(textBoxOpt2.Text);
                     item.m_Image.m_nImageLeft=Convert.ToInt32(textBoxOpt3.Text);
@@ -492,18 +485,18 @@ namespace TalteVia
                     item.m_Image.m_fImageRate=(float)Convert.ToDouble(textBoxOpt5.Text);
                     break;
 
-                case 10:
+                case (int)HPLNetScenarioItem.EDataType.eUnlock:
                     item.m_Unlock.m_nMapIndex = Convert.ToInt32(textBoxOpt1.Text);
                     break;
 
-                case 11:
+                case (int)HPLNetScenarioItem.EDataType.eFade:
                     item.m_Fade.m_nFadeFrameNum = Convert.ToInt32(textBoxOpt1.Text);
                     item.m_Fade.m_nFadeDirection = Convert.ToInt32(textBoxOpt2.Text);
                     item.m_Fade.m_nR = Convert.ToInt32(textBoxOpt3.Text);
                     item.m_Fade.m_nG = Convert.ToInt32(textBoxOpt4.Text);
                     item.m_Fade.m_nB = Convert.ToInt32(textBoxOpt5.Text);
                     break;
-                case 12:
+                case (int)HPLNetScenarioItem.EDataType.eCreateObject:
                     item.m_CreateObject.m_nObjectType=Convert.ToInt32(textBoxOpt1.Text);
                     item.m_CreateObject.m_nType = Convert.ToInt32(textBoxOpt2.Text);
                     item.m_CreateObject.m_nCenterX=Convert.ToInt32(textBoxOpt3.Text);
@@ -514,10 +507,10 @@ namespace TalteVia
                     item.m_CreateObject.m_nCenterOptionParam=Convert.ToInt32(textBoxOpt8.Text);
                     item.m_CreateObject.m_vecOtherParam.Clear();
                     // An empty text box, as setupField shows an empty list, means no other params.
-                    String [] temp=textBoxOpt9.Text.Length == 0 ? new String[0] : textBoxOpt9.Text.Split(',');
-                    for(int i=0;i<temp.Length;i++){
+                    String [] aryParams=textBoxOpt9.Text.Length == 0 ? new String[0] : textBoxOpt9.Text.Split(',');
+                    for(int i=0;i<aryParams.Length;i++){
                         item.m_CreateObject.m_vecOtherParam.Add(Convert.ToInt32
-                            (temp[i]));
+                            (aryParams[i]));
                     }
                     break;
 
@@ -622,7 +615,7 @@ namespace TalteVia
         {
             int index;
             HPLNetScenarioSet set = null;
-            HPLNetScenarioItem wk = null;
+            HPLNetScenarioItem item = null;
             set = getSelectedSet();
             if (set == null)
             {
@@ -637,9 +630,9 @@ namespace TalteVia
             }
             // The item is taken out and reinserted one step away, and the list box row is moved by
             // the same step so both stay aligned.
-            wk = set.getItem(index);
+            item = set.getItem(index);
             set.getItems().RemoveAt(index);
-            set.getItems().Insert(index - 1, wk);
+            set.getItems().Insert(index - 1, item);
             HPLNetListBoxTool.moveItem(listBoxItem, index, -1);
             saveCommon();
 
@@ -649,7 +642,7 @@ namespace TalteVia
         {
             int index;
             HPLNetScenarioSet set = null;
-            HPLNetScenarioItem wk = null;
+            HPLNetScenarioItem item = null;
             set = getSelectedSet();
             if (set == null)
             {
@@ -662,9 +655,9 @@ namespace TalteVia
             {
                 return;
             }
-            wk = set.getItem(index);
+            item = set.getItem(index);
             set.getItems().RemoveAt(index);
-            set.getItems().Insert(index + 1, wk);
+            set.getItems().Insert(index + 1, item);
             HPLNetListBoxTool.moveItem(listBoxItem, index, 1);
             saveCommon();
         }
@@ -783,7 +776,7 @@ namespace TalteVia
             setupField(item);
         }
 
-        void textBoxStandRightSprite_TextChanged(object sender, EventArgs e)
+        void textBoxOpt3_TextChanged(object sender, EventArgs e)
         {
         }
 

@@ -10,8 +10,7 @@ public partial class SelectData
 
     public List<int>    getSelectedItems()
     {
-        List<int>   selectedItems = m_arySelectedItems;
-        return selectedItems;
+        return m_arySelectedItems;
     }
 
     public void         addSelectedItem(int nMapID)
