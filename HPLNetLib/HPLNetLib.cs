@@ -320,12 +320,12 @@ public partial class SelectData
         // (5,2) with end (1,7) swaps only X and returns 1.
         if (m_nSelectStartMouseX > m_nSelectEndMouseX)
         {
-            Module1.swap(ref m_nSelectStartMouseX, ref m_nSelectEndMouseX);
+            GCommon.swap(ref m_nSelectStartMouseX, ref m_nSelectEndMouseX);
             nRet |= 1;
         }
         if (m_nSelectStartMouseY > m_nSelectEndMouseY)
         {
-            Module1.swap(ref m_nSelectStartMouseY, ref m_nSelectEndMouseY);
+            GCommon.swap(ref m_nSelectStartMouseY, ref m_nSelectEndMouseY);
             nRet |= 1 << 1;
         }
 
@@ -1110,7 +1110,7 @@ public class HPLNetMotionManager
 
         // 解析
         aryLines = new List<string>();
-        HPLNetLibTool.loadLinesFromFile(aryLines, filePath, new string(Module1.fileEncodingShiftJis), true);
+        HPLNetLibTool.loadLinesFromFile(aryLines, filePath, new string(GCommon.fileEncodingShiftJis), true);
 
         // 行分のシーケンス作成
         spriteRet = new HPLNetMotionSprite();
@@ -1135,7 +1135,7 @@ public class HPLNetMotionManager
 
         // 解析
         aryLines = new List<string>();
-        HPLNetLibTool.loadLinesFromFile(aryLines, filePath, new string(Module1.fileEncodingShiftJis), true);
+        HPLNetLibTool.loadLinesFromFile(aryLines, filePath, new string(GCommon.fileEncodingShiftJis), true);
 
         // フレーム分のシーケンス作成
         seqRet = new HPLNetMotionSequence();
@@ -1149,7 +1149,7 @@ public class HPLNetMotionManager
 
             // A new frame header first closes the previous frame. Any pending object is moved into
             // that frame before the frame is added to the sequence.
-            if (aryTok[0] == new string(Module1.headerFrame))
+            if (aryTok[0] == new string(GCommon.headerFrame))
             {
                 // Frame登録
                 if (null != frame)
@@ -1167,7 +1167,7 @@ public class HPLNetMotionManager
                 // Frame新規作成
                 frame = new HPLNetMotionFrame();
             }
-            else if (aryTok[0] == new string(Module1.headerObject))
+            else if (aryTok[0] == new string(GCommon.headerObject))
             {
                 // An object header that comes before any frame header fails the whole sequence.
                 if (null == frame)
@@ -1204,7 +1204,7 @@ public class HPLNetMotionManager
                 }
 
                 // Header別にコンテンツ分ける
-                if (aryTok[0] == new string(Module1.headerCenterPosition))
+                if (aryTok[0] == new string(GCommon.headerCenterPosition))
                 {
                     // Position values are "x,y". A missing y throws IndexOutOfRangeException and a
                     // non-numeric part throws FormatException; neither is caught here.
@@ -1213,30 +1213,30 @@ public class HPLNetMotionManager
                     objMotion.m_nCenterX = Convert.ToInt32(aryPos[0]);
                     objMotion.m_nCenterY = Convert.ToInt32(aryPos[1]);
                 }
-                else if (aryTok[0] == new string(Module1.headerRotationCenterPosition))
+                else if (aryTok[0] == new string(GCommon.headerRotationCenterPosition))
                 {
                     string[] aryPos = aryTok[1].Split(',');
 
                     objMotion.m_nRotateCenterX = Convert.ToInt32(aryPos[0]);
                     objMotion.m_nRotateCenterY = Convert.ToInt32(aryPos[1]);
                 }
-                else if (aryTok[0] == new string(Module1.headerRotationDegree))
+                else if (aryTok[0] == new string(GCommon.headerRotationDegree))
                 {
                     objMotion.m_nRotateDegree = Convert.ToInt32(aryTok[1]);
                 }
-                else if (aryTok[0] == new string(Module1.headerSpriteType))
+                else if (aryTok[0] == new string(GCommon.headerSpriteType))
                 {
                     objMotion.m_nSpriteType = Convert.ToInt32(aryTok[1]);
                 }
-                else if (aryTok[0] == new string(Module1.headerSpriteID))
+                else if (aryTok[0] == new string(GCommon.headerSpriteID))
                 {
                     objMotion.m_nSequenceID = Convert.ToInt32(aryTok[1]);
                 }
-                else if (aryTok[0] == new string(Module1.headerFrameID))
+                else if (aryTok[0] == new string(GCommon.headerFrameID))
                 {
                     objMotion.m_nFrameIndex = Convert.ToInt32(aryTok[1]);
                 }
-                else if (aryTok[0] == new string(Module1.headerParentObjectID))
+                else if (aryTok[0] == new string(GCommon.headerParentObjectID))
                 {
                     objMotion.m_nParent = Convert.ToInt32(aryTok[1]);
                 }
@@ -1297,7 +1297,7 @@ public class HPLNetMotionManager
         aryLines = new List<string>();
         // Each line here names a sprite file, each line of a sprite file names a sequence file,
         // and each sequence file holds the key=value lines.
-        HPLNetLibTool.loadLinesFromFile(aryLines, filePath, new string(Module1.fileEncodingShiftJis), true);
+        HPLNetLibTool.loadLinesFromFile(aryLines, filePath, new string(GCommon.fileEncodingShiftJis), true);
 
         // 行分、処理
         for (int nFileIdx = 0; nFileIdx < aryLines.Count; nFileIdx++)
@@ -1438,7 +1438,7 @@ public class HPLNetEventBoxManager
         // and the exception is rethrown.
         try
         {
-            HPLNetLibTool.loadLinesFromFile(lines, strFilePath, new String(Module1.eventFileEncoding), true);
+            HPLNetLibTool.loadLinesFromFile(lines, strFilePath, new String(GCommon.eventFileEncoding), true);
         }
         catch (Exception)
         {
@@ -1488,7 +1488,7 @@ public class HPLNetEventBoxManager
         try
         {
             // 指定のエンコーディングで作成
-            writer = new StreamWriter(strFilePath, false, Encoding.GetEncoding(new String(Module1.eventFileEncoding)));
+            writer = new StreamWriter(strFilePath, false, Encoding.GetEncoding(new String(GCommon.eventFileEncoding)));
         }
         catch (Exception ex)
         {

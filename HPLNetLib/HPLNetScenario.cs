@@ -1050,7 +1050,7 @@ public class HPLNetScenarioManager
 			throw new Exception();
 		}
 		List<string>  vecLines = new List<string>();
-		HPLNetLibTool.loadLinesFromFile(vecLines,strFilePath, Module1.cpEncode , false );
+		HPLNetLibTool.loadLinesFromFile(vecLines,strFilePath, GCommon.cpEncode , false );
 		
 		// IDごとに格納するためのMap
 		Dictionary<int , HPLNetScenarioSet> mapSets = new Dictionary<int , HPLNetScenarioSet>();
@@ -1150,7 +1150,7 @@ public class HPLNetScenarioManager
 		List<int> vecIDs = new List<int>(m_mapSets.Keys);
 		vecIDs.Sort();
 
-		using(StreamWriter writer = new StreamWriter(strFilePath, false, System.Text.Encoding.GetEncoding(Module1.cpEncode)))
+		using(StreamWriter writer = new StreamWriter(strFilePath, false, System.Text.Encoding.GetEncoding(GCommon.cpEncode)))
 		{
 			foreach(int nID in vecIDs)
 			{

@@ -69,7 +69,7 @@ namespace HPLNetLib
             string strDir = Path.GetDirectoryName(strFilePath);
 
             m_arySprites.Clear();
-            HPLNetLibTool.loadLinesFromFile(aryLines, strFilePath, Module1.cpEncode, true);
+            HPLNetLibTool.loadLinesFromFile(aryLines, strFilePath, GCommon.cpEncode, true);
 
             for (int i = 0; i < aryLines.Count; i++)
             {
@@ -89,7 +89,7 @@ namespace HPLNetLib
             List<List<Image>> arySequences = new List<List<Image>>();
             string strDir = Path.GetDirectoryName(strFilePath);
 
-            HPLNetLibTool.loadLinesFromFile(aryLines, strFilePath, Module1.cpEncode, true);
+            HPLNetLibTool.loadLinesFromFile(aryLines, strFilePath, GCommon.cpEncode, true);
 
             for (int i = 0; i < aryLines.Count; i++)
             {

@@ -365,7 +365,7 @@ public class GStaticData
 
 	public float getZoom()
 	{
-		return Module1.getZoomCommon(m_nZoom);
+		return GCommon.getZoomCommon(m_nZoom);
 	}
 
 	public void zoomReset()
@@ -397,17 +397,17 @@ public class GStaticData
 
 	public void zoomCommon()
 	{
-		// m_Form must hold a Form1; any other form makes the cast throw.
-		Form1 form = null;
+		// m_Form must hold a MainForm; any other form makes the cast throw.
+		MainForm form = null;
 
-		form = (Form1)m_Form;
+		form = (MainForm)m_Form;
 
 		form.resizeMainFrameFitToSize();
 	}
 
 	public float getZoomPalette()
 	{
-		return Module1.getZoomCommon(m_nZoomPalette);
+		return GCommon.getZoomCommon(m_nZoomPalette);
 	}
 
 	public void zoomResetPalette()
@@ -443,18 +443,18 @@ public class GStaticData
 
 		switch (nLayerType)
 		{
-		case Module1.LAYER_TERRAIN:
+		case GCommon.LAYER_TERRAIN:
 			if (nTabIndex != 0)
 				palette.setTabIndex(0);
 			break;
 
-		case Module1.LAYER_OBJECTS:
+		case GCommon.LAYER_OBJECTS:
 			// Layer 1 accepts either tab 1 or tab 2, so an open tab 2 is not switched away.
 			if (nTabIndex != 1 && nTabIndex != 2)
 				palette.setTabIndex(1);
 			break;
 
-		case Form1.LAYER_EVENT_BOX:
+		case MainForm.LAYER_EVENT_BOX:
 			if (nTabIndex != 3)
 				palette.setTabIndex(3);
 			break;
@@ -498,7 +498,7 @@ public class GStaticData
 
 	public HPLNetMatrix loadCSV(string strFilePath)
 	{
-		return HPLNetLibTool.loadCSVToMatrix(strFilePath, Module1.cpEncode);
+		return HPLNetLibTool.loadCSVToMatrix(strFilePath, GCommon.cpEncode);
 	}
 
 	public void saveCSV(HPLNetMatrix matrix, string strFilePath)
@@ -518,7 +518,7 @@ public class GStaticData
 		{
 			try
 			{
-				file = new System.IO.StreamWriter(strFilePath, false, System.Text.Encoding.GetEncoding(Module1.cpEncode));
+				file = new System.IO.StreamWriter(strFilePath, false, System.Text.Encoding.GetEncoding(GCommon.cpEncode));
 
 				nMaxYNum = matrix.getRowNum();
 
@@ -570,7 +570,7 @@ public class GStaticData
 		{
 			lstLines = new List<string>();
 
-			HPLNetLibTool.loadLinesFromFile(lstLines, strFilePath, Module1.cpEncode, true);
+			HPLNetLibTool.loadLinesFromFile(lstLines, strFilePath, GCommon.cpEncode, true);
 
 			project = new EviProject();
 
@@ -652,7 +652,7 @@ public class GStaticData
 
 		try
 		{
-			file = new System.IO.StreamWriter(strFilePath, false, System.Text.Encoding.GetEncoding(Module1.cpEncode));
+			file = new System.IO.StreamWriter(strFilePath, false, System.Text.Encoding.GetEncoding(GCommon.cpEncode));
 
 			// The keys are written in the form loadProject reads back; load matches them by key,
 			// not by position.
@@ -761,11 +761,11 @@ public class GStaticData
 
 		switch (getLayer())
 		{
-		case Module1.LAYER_TERRAIN:
+		case GCommon.LAYER_TERRAIN:
 			matrix = m_TerrainMatrix;
 			break;
 
-		case Module1.LAYER_OBJECTS:
+		case GCommon.LAYER_OBJECTS:
 			matrix = m_ObjectsMatrix;
 			break;
 

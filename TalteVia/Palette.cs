@@ -38,7 +38,7 @@ namespace TalteVia
 		private Button buttonSaveEventBox;
 
 		// The layer each tab edits, by tab index.
-		private static readonly int[] m_aryTabLayers = { Module1.LAYER_TERRAIN, Module1.LAYER_OBJECTS, Module1.LAYER_OBJECTS, Form1.LAYER_EVENT_BOX };
+		private static readonly int[] m_aryTabLayers = { GCommon.LAYER_TERRAIN, GCommon.LAYER_OBJECTS, GCommon.LAYER_OBJECTS, MainForm.LAYER_EVENT_BOX };
 
 		private PictureBox[] m_aryPictureBoxes;
 
@@ -144,7 +144,7 @@ namespace TalteVia
 
 		private int getCellSize()
 		{
-			return (int)(Form1.CELL_SIZE * GStaticData.staticData.getZoomPalette());
+			return (int)(MainForm.CELL_SIZE * GStaticData.staticData.getZoomPalette());
 		}
 
 		/// <summary>

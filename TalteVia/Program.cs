@@ -6,7 +6,7 @@ namespace TalteVia
 	static class Program
 	{
 		/// <summary>
-		/// The shared state comes first: Form1 and the windows it creates read staticData.
+		/// The shared state comes first: MainForm and the windows it creates read staticData.
 		/// </summary>
 		[STAThread]
 		static void Main()
@@ -14,7 +14,7 @@ namespace TalteVia
 			GStaticData.staticData = new GStaticData();
 
 			Application.EnableVisualStyles();
-			Application.Run(new Form1());
+			Application.Run(new MainForm());
 		}
 	}
 }

@@ -27,7 +27,7 @@ public class EventBoxTests
 	/// The project's event layer, with the scenario file open and row 1 ([20]) picked in the
 	/// palette's event tab.
 	/// </summary>
-	static PictureBox openEventLayer(Form1 form)
+	static PictureBox openEventLayer(MainForm form)
 	{
 		string strDir = TestHelper.writeData(form);
 		Palette palette = (Palette)GStaticData.staticData.getPalette();
@@ -43,7 +43,7 @@ public class EventBoxTests
 	[Fact]
 	public void dragAddsABoxForThePickedScenarioInEitherDirectionAndSaveAfterSaveAsWritesIt()
 	{
-		Form1 form = TestHelper.startEditor();
+		MainForm form = TestHelper.startEditor();
 		PictureBox map = openEventLayer(form);
 		HPLNetEventBoxManager boxes = GStaticData.staticData.m_EventBoxManager;
 
@@ -75,7 +75,7 @@ public class EventBoxTests
 	[Fact]
 	public void clickOnABoxEditsItAndSelectsItsScenario()
 	{
-		Form1 form = TestHelper.startEditor();
+		MainForm form = TestHelper.startEditor();
 		PictureBox map = openEventLayer(form);
 		ScenarioEditor editor = (ScenarioEditor)GStaticData.staticData.getScenarioEditor();
 

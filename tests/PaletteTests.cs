@@ -7,7 +7,7 @@ public class PaletteTests
 	[Fact]
 	public void clickSelectsTheIDUnderItAtEachPaletteZoom()
 	{
-		Form1 form = TestHelper.startEditor();
+		MainForm form = TestHelper.startEditor();
 		TestHelper.writeData(form);
 		GStaticData data = GStaticData.staticData;
 		Palette palette = (Palette)data.getPalette();
@@ -45,15 +45,15 @@ public class PaletteTests
 	[Fact]
 	public void tabChangeSetsTheLayer()
 	{
-		Form1 form = TestHelper.startEditor();
+		MainForm form = TestHelper.startEditor();
 		Palette palette = (Palette)GStaticData.staticData.getPalette();
 
 		palette.setTabIndex(2);
-		Assert.Equal(Module1.LAYER_OBJECTS, GStaticData.staticData.getLayer());
+		Assert.Equal(GCommon.LAYER_OBJECTS, GStaticData.staticData.getLayer());
 		palette.setTabIndex(3);
 		Assert.Equal(2, GStaticData.staticData.getLayer());
 		palette.setTabIndex(0);
-		Assert.Equal(Module1.LAYER_TERRAIN, GStaticData.staticData.getLayer());
+		Assert.Equal(GCommon.LAYER_TERRAIN, GStaticData.staticData.getLayer());
 
 		TestHelper.stopEditor(form);
 	}

@@ -8,7 +8,7 @@ public class ProjectTests
 	[Fact]
 	public void openShowsTheProjectAtItsSizeWithoutTheCsvComment()
 	{
-		Form1 form = TestHelper.startEditor();
+		MainForm form = TestHelper.startEditor();
 		string strDir = TestHelper.writeData(form);
 		GStaticData data = GStaticData.staticData;
 
@@ -27,7 +27,7 @@ public class ProjectTests
 	[Fact]
 	public void paintedCellIsSavedAndOpensAgain()
 	{
-		Form1 form = TestHelper.startEditor();
+		MainForm form = TestHelper.startEditor();
 		string strDir = TestHelper.writeData(form);
 		string strSaveDir = TestHelper.makeDir();
 		GStaticData data = GStaticData.staticData;
@@ -52,13 +52,13 @@ public class ProjectTests
 	[Fact]
 	public void undoPutsBackTheDraggedCellsOneByOne()
 	{
-		Form1 form = TestHelper.startEditor();
+		MainForm form = TestHelper.startEditor();
 		string strDir = TestHelper.writeData(form);
 		GStaticData data = GStaticData.staticData;
 		PictureBox map = TestHelper.find<PictureBox>(form, "pictureBoxMap");
 
 		form.openProject(TestHelper.writeProject(strDir));
-		data.setLayer(Module1.LAYER_OBJECTS);
+		data.setLayer(GCommon.LAYER_OBJECTS);
 		data.setSelectedID(5, false);
 		TestHelper.mouse(map, "OnMouseDown", 16, 48);
 		TestHelper.mouse(map, "OnMouseMove", 48, 48);
@@ -82,7 +82,7 @@ public class ProjectTests
 	[Fact]
 	public void modeChangerZoomStepsAndClampsTheMapViewAndTogglesTheGrid()
 	{
-		Form1 form = TestHelper.startEditor();
+		MainForm form = TestHelper.startEditor();
 		string strDir = TestHelper.writeData(form);
 		PictureBox map = TestHelper.find<PictureBox>(form, "pictureBoxMap");
 		ModeChanger changer = new ModeChanger();

@@ -21,7 +21,7 @@ public class ScenarioEditorTests
 	[Fact]
 	public void openedFileIsListedAndChangeIDMovesTheSelectedScenario()
 	{
-		Form1 form = TestHelper.startEditor();
+		MainForm form = TestHelper.startEditor();
 		string strPath = TestHelper.writeScenario(TestHelper.makeDir());
 		ScenarioEditor editor = openScenario(strPath);
 		ListBox scenarios = TestHelper.find<ListBox>(editor, "listBoxScenarios");
@@ -48,7 +48,7 @@ public class ScenarioEditorTests
 	[Fact]
 	public void itemEditsAreWrittenToTheFile()
 	{
-		Form1 form = TestHelper.startEditor();
+		MainForm form = TestHelper.startEditor();
 		string strPath = TestHelper.writeScenario(TestHelper.makeDir());
 		ScenarioEditor editor = openScenario(strPath);
 		ListBox items = TestHelper.find<ListBox>(editor, "listBoxItem");
@@ -85,7 +85,7 @@ public class ScenarioEditorTests
 	[Fact]
 	public void emotionPreviewShowsTheEmotionFrameAndNothingForOneNotLoaded()
 	{
-		Form1 form = TestHelper.startEditor();
+		MainForm form = TestHelper.startEditor();
 		TestHelper.writeData(form);
 		ScenarioEditor editor = openScenario(TestHelper.writeScenario(TestHelper.makeDir()));
 		PictureBox preview = TestHelper.find<PictureBox>(editor, "pictureBox1");

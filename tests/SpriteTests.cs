@@ -7,7 +7,7 @@ public class SpriteTests
 	[Fact]
 	public void getImageGivesTheLoadedFrameAndNullForAnIndexNotLoaded()
 	{
-		Form1 form = TestHelper.startEditor();
+		MainForm form = TestHelper.startEditor();
 		TestHelper.writeData(form);
 		HPLNetLib.HPLNetSpriteContainer sprites = GStaticData.staticData.m_SpriteContainer;
 
@@ -25,7 +25,7 @@ public class SpriteTests
 	[Fact]
 	public void getImageByMapIDPicksTheSpriteOfEachObjectKind()
 	{
-		Form1 form = TestHelper.startEditor();
+		MainForm form = TestHelper.startEditor();
 		TestHelper.writeData(form);
 		GStaticData data = GStaticData.staticData;
 		int nSpriteID = -1;

@@ -7,7 +7,7 @@ public class StartTests
 	[Fact]
 	public void startShowsThePaletteAndTheWindowMenuOpensEachWindow()
 	{
-		Form1 form = TestHelper.startEditor();
+		MainForm form = TestHelper.startEditor();
 		GStaticData data = GStaticData.staticData;
 
 		// The shipped data is loaded and the palette is handed over and shown.

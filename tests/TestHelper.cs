@@ -23,15 +23,15 @@ static class TestHelper
 		return strDir;
 	}
 
-	public static Form1 startEditor()
+	public static MainForm startEditor()
 	{
 		GStaticData.staticData = new GStaticData();
-		Form1 form = new Form1();
+		MainForm form = new MainForm();
 		form.Show();
 		return form;
 	}
 
-	public static void stopEditor(Form1 form)
+	public static void stopEditor(MainForm form)
 	{
 		GStaticData data = GStaticData.staticData;
 
@@ -47,7 +47,7 @@ static class TestHelper
 	/// sprite 2 an enemy, sprite 4 the neutrals and sprite 8 the items. The pixel's red value tells
 	/// the images apart.
 	/// </summary>
-	public static string writeData(Form1 form)
+	public static string writeData(MainForm form)
 	{
 		string strDir = makeDir();
 		string[] aryNames = { "t0", "t1", "t2", "t3", "player", "enemy", "neutral0", "neutral1", "item0" };

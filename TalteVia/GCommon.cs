@@ -1,7 +1,7 @@
 /// <summary>
 /// Constants and small helpers shared by the editor and the library.
 /// </summary>
-public static class Module1
+public static class GCommon
 {
 	public const int LAYER_TERRAIN = 0;
 

@@ -12,7 +12,7 @@ namespace TalteVia
 	/// Main window: the map view of the open project and the menu. It creates the palette and the
 	/// scenario editor and loads the sprite, map-item and enemy data that ship in data/.
 	/// </summary>
-	public class Form1 : Form
+	public class MainForm : Form
 	{
 		// Size of one map cell at 100 %.
 		public const int CELL_SIZE = 32;
@@ -36,7 +36,7 @@ namespace TalteVia
 		private OpenFileDialog openFileDialog1;
 		private SaveFileDialog saveFileDialog1;
 
-		public Form1()
+		public MainForm()
 		{
 			GStaticData data = GStaticData.staticData;
 
@@ -65,7 +65,7 @@ namespace TalteVia
 			data.m_SpriteContainer.loadSprites(Path.Combine(strDir, "sprites.txt"), data.m_ImageManager);
 
 			data.m_mapMapItems = new Dictionary<int, MapItem>();
-			HPLNetLibTool.loadLinesFromFile(aryLines, Path.Combine(strDir, "mapitems.csv"), Module1.cpEncode, true);
+			HPLNetLibTool.loadLinesFromFile(aryLines, Path.Combine(strDir, "mapitems.csv"), GCommon.cpEncode, true);
 			foreach (string strLine in aryLines)
 			{
 				MapItem item = new MapItem();
@@ -82,7 +82,7 @@ namespace TalteVia
 
 			data.m_aryEnemySettings = new List<EnemySetting>();
 			aryLines.Clear();
-			HPLNetLibTool.loadLinesFromFile(aryLines, Path.Combine(strDir, "enemies.csv"), Module1.cpEncode, true);
+			HPLNetLibTool.loadLinesFromFile(aryLines, Path.Combine(strDir, "enemies.csv"), GCommon.cpEncode, true);
 			foreach (string strLine in aryLines)
 			{
 				EnemySetting enemy = new EnemySetting();
@@ -163,7 +163,7 @@ namespace TalteVia
 				return;
 			}
 
-			if (undoData.m_nLayerType == Module1.LAYER_TERRAIN)
+			if (undoData.m_nLayerType == GCommon.LAYER_TERRAIN)
 				matrix = data.m_TerrainMatrix;
 			else
 				matrix = data.m_ObjectsMatrix;
@@ -344,7 +344,7 @@ namespace TalteVia
 			}
 		}
 
-		private void Form1_Shown(object sender, EventArgs e)
+		private void MainForm_Shown(object sender, EventArgs e)
 		{
 			Form palette = GStaticData.staticData.getPalette();
 
@@ -471,9 +471,9 @@ namespace TalteVia
 			this.Controls.Add(this.panelMap);
 			this.Controls.Add(this.menuStrip1);
 			this.MainMenuStrip = this.menuStrip1;
-			this.Name = "Form1";
+			this.Name = "MainForm";
 			this.Text = "TalteVia";
-			this.Shown += new EventHandler(this.Form1_Shown);
+			this.Shown += new EventHandler(this.MainForm_Shown);
 			this.menuStrip1.ResumeLayout(false);
 			this.menuStrip1.PerformLayout();
 			this.panelMap.ResumeLayout(false);
