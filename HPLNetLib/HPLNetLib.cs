@@ -300,14 +300,6 @@ public partial class SelectData
     //! 行列を解放する
     public void freeMatrix()
     {
-        IDisposable DisposableObject;
-
-        DisposableObject = m_SelectedIDMatrix as IDisposable;
-        if (DisposableObject != null)
-        {
-            DisposableObject.Dispose();
-        }
-
         // After this, m_SelectedIDMatrix stays null until createMatrix runs again.
         m_SelectedIDMatrix = null;
     }
