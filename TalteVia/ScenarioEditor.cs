@@ -413,7 +413,7 @@ namespace TalteVia
         void setItemToData(HPLNetScenarioItem item)
         {
             // The combo index is used directly as the item type, so the combo entries must stay in
-            // the same order as the type values; cases 0 to 12 here and in setupField rely on that
+            // the same order as the type values; the cases here and in setupField rely on that
             // mapping.
             int type = comboBox1.SelectedIndex;
             item.setType(type);
